@@ -1,0 +1,466 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+using System.Collections;
+
+namespace FendeZo
+{
+    public partial class MainForm : Form
+    {        
+        
+        public void ReadSystemConf()
+        {
+            
+            string fileName = DEFAULT_PATH + "file35.dat";
+
+            byte[] buf = new byte[14347];
+
+            int nNameQuickService = 0;
+            string nameQuickService = "";
+            int nRemarkOnCheck = 0;
+            int nCommonChasier = 0;
+            int nUseServices = 0;
+            int nbAuthorizationAnnulation = 0;
+            int nbAuthorizationDiscount = 0;
+            int nbAuthorizationPromo = 0;
+            int nNbMenu = 1;
+
+            int nErrorPrinterMessageRedirection = 0;
+            string nameOnTable = "";
+            int nChargedTipCash = 0;
+            int nLargeModeOrder = 0;
+            int nForcedCompilationOrder = 0;
+            string divisionSortType = "";
+            int nReadingsTotalByMode = 0;
+
+            int nQuickScan = 0;
+            int nEnterIsTab = 0;
+            int nCashDrawers = 0;
+            int nShowProgrammedItemPrice = 0;
+            int nPaymentTransferWithTip = 0;
+            int nRequireID = 0;
+            string checkOpeningTime = "";
+
+            int lDynamicServiceAssign = 0;
+            int lServiceSeparator = 0;
+            int lSetup1Option3 = 0;
+            int lNoServiceByDefault = 0;
+            int lLinkedItemsSameService = 0;
+            int lSetup4OnOff = 0;
+
+            int nPriceLevels = 0;
+
+            int lCustomerNumberBesideItem = 0;
+            int lPrintQuantityOne = 0;
+            int lSelectClientAccount = 0;
+            int lOrderByService = 0;
+            int lRemarksTakeOut = 0;
+            int lRemarksTable = 0;
+            int lRemarksDelivery = 0;
+            int lRemarksQuickService = 0;
+            int lQuickServiceBeforePayment = 0;
+            int lQuickServiceLiveKds = 0;
+
+            int nModernPort = 0;
+            int nByPassItemService = 0;
+            int nPaymentRightAfterInvoice = 0;
+            int nReturnFirstClientServiceChange = 0;
+            int nOnScreenCompilation = 0;
+            string onScreenCompilation = "";
+            int nShowRemarksPopupsPrice = 0;
+            int nPopupAutoCompleteOnMax = 0;
+            string val = "";
+
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            {
+                while (fr.Read(buf, 0, 14347) > 0)
+                {
+                    Structs.SYSCONFIG sysconf = new Structs.SYSCONFIG();
+
+                    sysconf.NameQuickService = buf[7];
+                    nNameQuickService = sysconf.NameQuickService;
+                    switch (nNameQuickService)
+                    {
+                        case 0:
+                            nameQuickService = "Enabled";
+                            break;
+                        case 1:
+                            nameQuickService = "Disabled";
+                            break;
+                        case 2:
+                            nameQuickService = "Enabled - On demand";
+                            break;
+                        case 3:
+                            nameQuickService = "Enabled - On demand - End of order";
+                            break;
+                    }
+                    sysconf.RemarkOnCheck = buf[12];
+                    nRemarkOnCheck = sysconf.RemarkOnCheck;
+                    sysconf.CaisseCommune = buf[27];
+                    nCommonChasier = sysconf.CaisseCommune;
+                    sysconf.UseServices = buf[24];
+                    nUseServices = sysconf.UseServices;
+                    sysconf.AuthorizationDiscount = buf[111];
+                    nbAuthorizationDiscount = sysconf.AuthorizationDiscount;
+                    sysconf.AuthorizationAnnulation = buf[29];
+                    nbAuthorizationAnnulation = sysconf.AuthorizationAnnulation;
+                    sysconf.AuthorizationPromo = buf[31];
+                    nbAuthorizationPromo = sysconf.AuthorizationPromo;
+                    sysconf.NbMenu = buf[146];
+                    nNbMenu = sysconf.NbMenu + 1;
+
+                    sysconf.ErrorPrinterMessageRedirection = buf[148];
+                    nErrorPrinterMessageRedirection = sysconf.ErrorPrinterMessageRedirection;
+                    sysconf.NameOnTable = buf[163];
+                    switch (sysconf.NameOnTable)
+                    {
+                        case 0:
+                            nameOnTable = "Disabled";
+                            break;
+                        case 1:
+                            nameOnTable = "Enabled - Always Ask";
+                            break;
+                        case 2:
+                            nameOnTable = "Enabled - On Demand";
+                            break;
+                    }
+                    sysconf.ChargedTipCash = buf[165];
+                    nChargedTipCash = sysconf.ChargedTipCash;
+                    sysconf.LargeModeOrder = buf[192];
+                    nLargeModeOrder = sysconf.LargeModeOrder;
+                    sysconf.ForcedCompilationOrder = buf[191];
+                    nForcedCompilationOrder = sysconf.ForcedCompilationOrder;
+                    sysconf.BigDivisionSortCheck = buf[198];
+                    switch (sysconf.BigDivisionSortCheck)
+                    {
+                        case 1:
+                            divisionSortType = "Enabled - On Top of Items";
+                            break;
+                        case 2:
+                            divisionSortType = "Disabled";
+                            break;
+                        case 3:
+                            divisionSortType = "Enabled";
+                            break;
+                    }
+                    sysconf.ReadingsTotalByMode = buf[204];
+                    nReadingsTotalByMode = sysconf.ReadingsTotalByMode;
+
+                    sysconf.QuickScan = buf[227];
+                    nQuickScan = sysconf.QuickScan;
+                    sysconf.EnterIsTab = buf[228];
+                    nEnterIsTab = sysconf.EnterIsTab;
+                    sysconf.CashDrawers = buf[259];
+                    nCashDrawers = sysconf.CashDrawers;
+                    sysconf.ShowProgrammedItemPrice = buf[446];
+                    nShowProgrammedItemPrice = sysconf.ShowProgrammedItemPrice;
+                    sysconf.PaymentTransferWithTip = buf[457];
+                    nPaymentTransferWithTip = sysconf.PaymentTransferWithTip;
+                    sysconf.RequireID = buf[540];
+                    nRequireID = sysconf.RequireID;
+                    sysconf.CheckOpeningTime = buf[559];
+                    switch (sysconf.CheckOpeningTime)
+                    {
+                        case 0:
+                            checkOpeningTime = "Invoice Printing";
+                            break;
+                        case 1:
+                            checkOpeningTime = "Table Opening";
+                            break;
+                    }
+
+
+                    byte SetupOFF1 = buf[570];
+                    lDynamicServiceAssign = SetupOFF1 & 1;
+                    lServiceSeparator = SetupOFF1 & 2;
+                    lSetup1Option3 = SetupOFF1 & 4;
+                    lNoServiceByDefault = SetupOFF1 & 8;
+                    lLinkedItemsSameService = SetupOFF1 & 16;
+
+                    byte SetupOFF4 = buf[1911];
+                    lSetup4OnOff = SetupOFF4 & 4;                        
+
+                    sysconf.PriceLevels = buf[599];
+                    nPriceLevels = sysconf.PriceLevels + 1;
+
+                    byte SetupOFF8 = buf[15];
+                    lCustomerNumberBesideItem = SetupOFF8 & 1;
+                    lPrintQuantityOne = SetupOFF8 & 2;
+                    lOrderByService = SetupOFF8 & 16;
+
+                    byte SetupOFF9 = buf[14];
+                    lSelectClientAccount = SetupOFF9 & 4;
+
+                    byte SetupOFF15 = buf[12];
+                    lRemarksTakeOut = SetupOFF15 & 1;
+                    lRemarksDelivery = SetupOFF15 & 2;
+                    lRemarksQuickService = SetupOFF15 & 4;
+                    lRemarksTable = SetupOFF15 & 8;
+
+                    byte Setup6OFF = buf[6];
+                    lQuickServiceBeforePayment = Setup6OFF & 4;
+                    lQuickServiceLiveKds = Setup6OFF & 8;
+
+                    sysconf.ModernPort = BitConverter.ToUInt16(buf, 13796);
+                    nModernPort = sysconf.ModernPort;
+
+                    sysconf.ByPassItemService = buf[141];
+                    nByPassItemService = sysconf.ByPassItemService;
+                    sysconf.PaymentRightAfterInvoice = buf[10];
+                    nPaymentRightAfterInvoice = sysconf.PaymentRightAfterInvoice;
+                    sysconf.ReturnFirstClientServiceChange = buf[140];
+                    nReturnFirstClientServiceChange = sysconf.ReturnFirstClientServiceChange;
+                    sysconf.OnScreenCompilation = buf[156];
+                    nOnScreenCompilation = sysconf.OnScreenCompilation;
+                    switch (sysconf.OnScreenCompilation)
+                    {
+                        case 0:
+                            onScreenCompilation = "Enabled - Quick Service Only";
+                            break;
+                        case 1:
+                            onScreenCompilation = "Disabled";
+                            break;
+                        case 2:
+                            onScreenCompilation = "Enabled";
+                            break;
+                    }
+                    sysconf.ShowRemarksPopupsPrice = buf[164];
+                    nShowRemarksPopupsPrice = sysconf.ShowRemarksPopupsPrice;
+                    sysconf.PopupAutoCompleteOnMax = buf[166];
+                    nPopupAutoCompleteOnMax = sysconf.PopupAutoCompleteOnMax;
+
+                }
+
+                
+                string hyvnot = "";
+                hyvnot = nErrorPrinterMessageRedirection == 0 ? Used : NotUsed;
+                val = nErrorPrinterMessageRedirection == 1 ? "Disabled" : "Enabled";
+                dgvConfig.Rows.Add("System Config - Configuration", "Error Message Printer Redirection if printer not ready", val, "", hyvnot);
+                
+                val = nLargeModeOrder == 0 ? "Disabled" : "Enabled";
+                hyvnot = nLargeModeOrder != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Large Mode Order (All items)", val, "", hyvnot);
+                
+                val = nForcedCompilationOrder == 0 ? "Disabled" : "Enabled";
+                hyvnot = nForcedCompilationOrder != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Forced Compilation Order (All items)", val, "", hyvnot);
+
+                val = lCustomerNumberBesideItem == 0 ? "Disabled" : "Enabled";
+                hyvnot = lCustomerNumberBesideItem != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Customer Number Beside Each Item", val, "", hyvnot);
+                
+                val = lPrintQuantityOne == 0 ? "Disabled" : "Enabled";
+                hyvnot = lPrintQuantityOne != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Print '1' if Quantity is 1", val, "", hyvnot);
+                
+                val = nNbMenu != 0 ? "Disabled" : "Enabled";
+                hyvnot = nNbMenu != 10 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Number Of Menu(s)", nNbMenu, "", hyvnot);
+                
+                val = nEnterIsTab == 0 ? "Disabled" : "Enabled";
+                hyvnot = nEnterIsTab != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Enter = TAB in Backoffice Editor", val, "", hyvnot);
+                
+                val = nPriceLevels == 0 ? "Disabled" : "Enabled";
+                hyvnot = nPriceLevels != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Number of Price Levels", nPriceLevels, "", hyvnot);
+                
+                val = divisionSortType == "Disabled" ? "Disabled" : "Enabled";
+                hyvnot = divisionSortType != "Disabled" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (General)", "Sort Items By Big Division On Check", val, "", hyvnot);
+                
+                val = lRemarksTable == 0 ? "Disabled" : "Enabled";
+                hyvnot = lRemarksTable != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Table Invoice", val, "", hyvnot);
+                
+                val = lRemarksQuickService == 0 ? "Disabled" : "Enabled";
+                hyvnot = lRemarksQuickService != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Quick Service Invoice", val, "", hyvnot);
+                
+                val = lRemarksTakeOut == 0 ? "Disabled" : "Enabled";
+                hyvnot = lRemarksTakeOut != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on TakeOut/Queue Lane Invoice", val, "", hyvnot);
+                
+                val = lRemarksDelivery == 0 ? "Disabled" : "Enabled";
+                hyvnot = lRemarksDelivery != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Delivery Invoice", val, "", hyvnot);
+
+                val = nameQuickService;
+                hyvnot = nNameQuickService != 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Name on Quick Service", val, "", hyvnot);
+                
+
+                val = nameOnTable == "Disabled" ? "Disabled" : "Enabled";
+                hyvnot = nameOnTable != "Disabled" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Name On table", nameOnTable, "", hyvnot);
+
+                val = nQuickScan == 0 ? "Disabled" : "Enabled";
+                hyvnot = nQuickScan != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Scan", val, "", hyvnot);
+
+                val = nRequireID == 0 ? "Disabled" : "Enabled";
+                hyvnot = nRequireID != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Require ID to Log on Workstation", val, "", hyvnot);
+
+                val = lQuickServiceBeforePayment == 0 ? "Disabled" : "Enabled";
+                hyvnot = lQuickServiceBeforePayment != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Ordered Before Payment", val, "", hyvnot);
+
+                val = lQuickServiceLiveKds == 0 ? "Disabled" : "Enabled";
+                hyvnot = lQuickServiceLiveKds != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Live at Kitchen Display System", val, "", hyvnot);
+
+                val = nUseServices == 0 ? "Disabled" : "Enabled";
+                hyvnot = nUseServices == 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Use Services", val, "", hyvnot);
+                if (nUseServices == 1)
+                {
+                    val = lDynamicServiceAssign == 0 ? "Disabled" : "Enabled";
+                    hyvnot = lDynamicServiceAssign != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Dynamically Assign Service at Order Time", val, "", hyvnot);
+
+                    val = lServiceSeparator == 0 ? "Disabled" : "Enabled";
+                    hyvnot = lServiceSeparator != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Service Separator on Order Screen", val, "", hyvnot);
+
+                    val = lNoServiceByDefault == 0 ? "Disabled" : "Enabled";
+                    hyvnot = lNoServiceByDefault != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "No Service by Default", val, "", hyvnot);
+
+                    val = lLinkedItemsSameService == 0 ? "Disabled" : "Enabled";
+                    hyvnot = lLinkedItemsSameService != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Linked Items On The Same Service As Their Parent", val, "", hyvnot);
+
+                    hyvnot = (nByPassItemService == 1 || nByPassItemService == 3) ? Used : NotUsed;
+                    if (nByPassItemService == 1)
+                        val = "Enabled";
+                    if (nByPassItemService == 2)
+                        val = "Disabled";
+                    if (nByPassItemService == 3)
+                        val = "Enabled - One Item At The Time";
+                    
+                    dgvConfig.Rows.Add("System Config - Services", "Can Bypass Items's Programmed Service", val, "", hyvnot);
+                }
+
+                val = lOrderByService == 0 ? "Disabled" : "Enabled";
+                hyvnot = lOrderByService != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Order by Service", val, "", hyvnot);
+
+                val = nReturnFirstClientServiceChange == 0 ? "Disabled" : "Enabled";
+                hyvnot = nReturnFirstClientServiceChange != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Return to First Customer After Service Change", val, "", hyvnot);
+
+                val = nCommonChasier == 0 ? "Disabled" : "Enabled";
+                hyvnot = nCommonChasier != 1 ? Used : NotUsed;
+                if (nCommonChasier == 1 || nCommonChasier == 0)
+                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val, "", hyvnot);
+                if (nCommonChasier == 2)
+                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val + " + No Open Table Option", "", hyvnot);
+
+                val = nReadingsTotalByMode == 0 ? "Disabled" : "Enabled";
+                hyvnot = nReadingsTotalByMode != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Readings", "Total By Mode", val, "", hyvnot);
+
+                val = nChargedTipCash == 0 ? "Disabled" : "Enabled";
+                hyvnot = nChargedTipCash != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Tips", "Charged Tip in Cash", val, "", hyvnot);
+
+                val = nCashDrawers == 0 ? "Disabled" : "Enabled";
+                hyvnot = nCashDrawers != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Cash Drawers", "Use Cash Drawer Management", val, "", hyvnot);
+
+                val = nShowProgrammedItemPrice == 0 ? "Disabled" : "Enabled";
+                hyvnot = nShowProgrammedItemPrice != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Always Show Programmed Item Price", val, "", hyvnot);
+
+                val = onScreenCompilation;
+                hyvnot = nOnScreenCompilation != 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "On Screen Compilation", val, "", hyvnot);
+
+                val = nShowRemarksPopupsPrice != 0 ? "Disabled" : "Enabled";
+                hyvnot = nShowRemarksPopupsPrice == 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Show Remark and Popup Price", val, "", hyvnot);
+
+                val = nPopupAutoCompleteOnMax == 0 ? "Disabled" : "Enabled";
+                hyvnot = nPopupAutoCompleteOnMax != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Auto Popup Completion on Max. Number of Selection", val, "", hyvnot);
+
+                val = nPaymentTransferWithTip == 0 ? "Disabled" : "Enabled";
+                hyvnot = nPaymentTransferWithTip != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Payments", "Payment Transfer With Tip", val, "", hyvnot);
+
+                val = nPaymentRightAfterInvoice != 0 ? "Disabled" : "Enabled";
+                hyvnot = nPaymentRightAfterInvoice == 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Payments", "Payment Right After Invoice Printout", val, "", hyvnot);
+
+                val = checkOpeningTime == "" ? "Disabled" : "Enabled";
+                hyvnot = checkOpeningTime != "" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoicing", "Check Time According to", checkOpeningTime, "", hyvnot);
+
+                val = lSelectClientAccount == 0 ? "Disabled" : "Enabled";
+                hyvnot = lSelectClientAccount != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoicing", "Select Client Account Before Printing Invoice", val, "", hyvnot);
+
+                val = nModernPort == 0 ? "Disabled" : "Enabled";
+                hyvnot = nModernPort != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Misc", "Modern Port", val, "", hyvnot);
+                fr.Dispose();
+            }
+        }
+
+        private void ReadTipPool()
+        {
+            string fileName = DEFAULT_PATH + "tippool.dat";
+
+            byte[] buf = new byte[25];
+
+            int nCounter = 0;
+
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            {
+                while (fr.Read(buf, 0, 25) > 0)
+                {
+                    Structs.TIP tip = new Structs.TIP();
+                    tip.TipPool = VeloceBuffer.ReadString(buf, 0, 25);
+
+                    if (!string.IsNullOrEmpty(tip.TipPool))
+                        nCounter++;
+
+                }
+                
+                string hyvnot = nCounter > 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Pool", nCounter, 10, hyvnot);
+                fr.Dispose();
+            }
+        }
+
+        private void ReadTipScoring()
+        {
+            string fileName = DEFAULT_PATH + "file119.dat";
+            byte[] buf = new byte[205];
+            int nCounter = 0;
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            {
+                while (fr.Read(buf, 0, 205) > 0)
+                {
+                    Structs.TIP tip = new Structs.TIP();
+                    tip.TipScoring = VeloceBuffer.ReadString(buf, 0, 25);
+
+
+                    if (!string.IsNullOrEmpty(tip.TipScoring))
+                        nCounter++;
+
+                }
+                
+                string hyvnot = nCounter > 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Scoring Systems", nCounter, 40, hyvnot);
+                fr.Dispose();
+            }
+        }
+
+    }
+}

@@ -1,0 +1,756 @@
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+
+namespace FendeZo
+{
+    public partial class MainForm : Form
+    {
+        #region items
+
+        // Method to load config file for Agenda Room
+        private void ReadChambre()
+        {
+            //Check if Agenda is enabled
+            if (InterfaceAgendaRoomState == 1)
+            {
+                string Chambrepath = DEFAULT_PATH + "file819.dat";
+                byte[] data = new byte[1190];
+                int RoomCounter = 0;
+                using (FileStream fStream = new FileStream(Chambrepath, FileMode.Open))
+                {
+                    while (fStream.Read(data, 0, 1190) > 0)
+                    {
+                        Structs.CHAMBRE chambre = new Structs.CHAMBRE();
+                        chambre.Description = VeloceBuffer.ReadString(data, 0, 25);
+                        if (!string.IsNullOrEmpty(chambre.Description)) { RoomCounter++; }
+                    }
+
+                    string status = RoomCounter > 0 ? Used : NotUsed;
+
+                    dgvConfig.Rows.Add("Reservation", "Reservation Rooms", RoomCounter, 100, status);
+
+                    fStream.Dispose();
+                }
+            }
+            else
+            {
+                if (IsValidLicense) dgvConfig.Rows.Add("Agenda Room", "Status", DisabledOnLicense, "", NotUsed);
+            }
+        }
+        // Method to load config file for Pay Mode
+        private void ReadPayMode()
+        {
+            string PayModePath = DEFAULT_PATH + "file4.dat";
+            byte[] data = new byte[415];
+            int PaymodeCounter = 0;
+            using (FileStream fStream = new FileStream(PayModePath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 415) > 0)
+                {
+                    Structs.PAYMODE PayMode = new Structs.PAYMODE();
+                    PayMode.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(PayMode.Description)) { PaymodeCounter++; }
+                }
+
+                string status = PaymodeCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Payment Modes", PaymodeCounter, 40, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Table Horaire
+        private void ReadTableHoraire()
+        {
+            string THPath = DEFAULT_PATH + "file123.dat";
+            byte[] data = new byte[98];
+            int THcounter = 0;
+            using (FileStream fStream = new FileStream(THPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 98) > 0)
+                {
+                    Structs.TABLEHORAIRE LigneTableHoraire = new Structs.TABLEHORAIRE();
+                    LigneTableHoraire.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(LigneTableHoraire.Description)) { THcounter++; }
+                }
+
+                string status = THcounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Time Tables", THcounter, 40, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Escompte
+        private void ReadEscomptesCoupon()
+        {
+            string COUPONPath = DEFAULT_PATH + "escdet.dat";
+            byte[] data = new byte[350];
+            int couponEscomptecounter = 0;
+            using (FileStream fStream = new FileStream(COUPONPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 350) > 0)
+                {
+                    Structs.ESCOMPTESCOUPON COUPONEscompte = new Structs.ESCOMPTESCOUPON();
+                    COUPONEscompte.Items = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(COUPONEscompte.Items)) { couponEscomptecounter++; }
+                }
+
+                string status = couponEscomptecounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Discounts (Coupon Mode)", couponEscomptecounter, "", status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Item Inclus OLD
+        private void ReadItemInclusOld()
+        {
+            string ItemsInclusOldPath = DEFAULT_PATH + "file1500.dat";
+            byte[] data = new byte[96];
+            int itemsInclusOldCounter = 0;
+            using (FileStream fStream = new FileStream(ItemsInclusOldPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 96) > 0)
+                {
+                    Structs.ITEMSINCLUSOLD ITEMINCLUSOLD = new Structs.ITEMSINCLUSOLD();
+                    ITEMINCLUSOLD.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(ITEMINCLUSOLD.Description.Trim())) { itemsInclusOldCounter++; }
+                }
+
+                string status = itemsInclusOldCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Included Items", itemsInclusOldCounter, 100, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Sales Item Profile
+        private void ReadSalesItemProfile()
+        {
+            string SalesItemPath = DEFAULT_PATH + "file153.dat";
+
+            byte[] data = new byte[142];
+
+            int salesItemProfileCounter = 0;
+            using (FileStream fStream = new FileStream(SalesItemPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 142) > 0)
+                {
+                    Structs.SALESITEMPROFILE SalesProfiles = new Structs.SALESITEMPROFILE();
+
+                    SalesProfiles.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(SalesProfiles.Description.Trim())) { salesItemProfileCounter++; }
+                }
+
+                string status = salesItemProfileCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Sales Items Profile", salesItemProfileCounter, 1000, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Remarque Quantité
+        private void ReadRemarquesQuantite()
+        {
+            string RemarqueQuantityPath = DEFAULT_PATH + "file166.dat";
+
+            byte[] data = new byte[468];
+            int remarquequantiteCounter = 0;
+            using (FileStream fStream = new FileStream(RemarqueQuantityPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 468) > 0)
+                {
+                    Structs.REMARQUEQUANTITE remarqueQuantite = new Structs.REMARQUEQUANTITE();
+                    remarqueQuantite.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(remarqueQuantite.Description.Trim())) { remarquequantiteCounter++; }
+                }
+
+                string status = remarquequantiteCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Remarks By Quantity", remarquequantiteCounter, 200, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Counters
+        private void ReadCompteurs()
+        {
+            string CountersPath = DEFAULT_PATH + "file1700.dat";
+            byte[] data = new byte[36];
+            int compteurCounter = 0;
+            using (FileStream fStream = new FileStream(CountersPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 36) > 0)
+                {
+                    Structs.COMPTEUR CounterData = new Structs.COMPTEUR();
+                    CounterData.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(CounterData.Description.Trim())) { compteurCounter++; }
+                }
+
+                string status = compteurCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Counters", compteurCounter, 100, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Popup
+        private void ReadPopups()
+        {
+            string PopupPath = DEFAULT_PATH + "file1801.dat";
+            byte[] data = new byte[1515];
+            int popupCounter = 0;
+            using (FileStream fStream = new FileStream(PopupPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 1515) > 0)
+                {
+                    Structs.POPUP popups = new Structs.POPUP();
+                    popups.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(popups.Description.Trim())) { popupCounter++; }
+                }
+
+                string status = popupCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Popups", popupCounter, 60, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Discounts
+        private void ReadDiscounts()
+        {
+            string DiscPath = DEFAULT_PATH + "escompte.dat";
+            byte[] data = new byte[83];
+            int discountCounter = 0;
+            using (FileStream fStream = new FileStream(DiscPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 83) > 0)
+                {
+                    Structs.ESCOMPTE discount = new Structs.ESCOMPTE();
+                    discount.Nom = VeloceBuffer.ReadString(data, 0, 35);
+                    if (!string.IsNullOrEmpty(discount.Nom.Trim())) { discountCounter++; }
+                }
+
+                string status = discountCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Discounts", discountCounter, 40, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Identification Name
+        private void ReadIdentification()
+        {
+            try
+            {
+                string IdPath = txtPath.Text + "\\addid.dat";
+                byte[] data = new byte[209];
+                using (FileStream fStream = new FileStream(IdPath, FileMode.Open))
+                {
+
+                    while (fStream.Read(data, 0, 209) > 0)
+                    {
+                        Structs.IDENTIFICATION id = new Structs.IDENTIFICATION();
+                        id.Nom = VeloceBuffer.ReadString(data, 0, 40);
+                        txtIdentificationName.Text = id.Nom;
+                        id.Adresse = new string[3];
+
+                        for (int i = 0; i < 3; i++)
+                        {
+                            id.Adresse[i] = (VeloceBuffer.ReadString(data, 40 + (i * 40), 40)) + "\n";
+                            txtIdentificationAddress.Text += id.Adresse[i];
+                        }
+
+                        if (txtLic.Text == "") ReadLicense();
+                    }
+
+                    fStream.Dispose();
+                }
+            }
+            catch
+            {
+
+            }
+        }
+        // Method to load config file for Groups and Keys
+        private void ReadGroupsKeys()
+        {
+            string TaxBigDivPath = DEFAULT_PATH + "file1200.dat";
+            byte[] data = new byte[110];
+            int groupKeyCounter = 0;
+            using (FileStream fStream = new FileStream(TaxBigDivPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 110) > 0)
+                {
+                    Structs.CLEGROUPE groupkeys = new Structs.CLEGROUPE();
+                    groupkeys.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(groupkeys.Description.Trim())) { groupKeyCounter++; }
+                }
+
+                string status = groupKeyCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Groups and Keys", groupKeyCounter, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Taxes
+        private void ReadTaxes()
+        {
+            string TaxPath = DEFAULT_PATH + "govern.dat";
+            byte[] data = new byte[400];
+            int tax = 0;
+            int taxIncludedCounter = 0;
+            int taxGroupingCounter = 0;
+            string status = "";
+
+            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 400) > 0)
+                {
+                    Structs.TAXE_MINIMALIST taxe = new Structs.TAXE_MINIMALIST();
+                    taxe.Description = VeloceBuffer.ReadString(data, 30, 15);
+                    taxe.Flags = data[55];
+                    taxe.Grouping = data[57];
+                    if (!string.IsNullOrEmpty(taxe.Description.Trim())) { tax++; }
+                    if (taxe.Flags == 2) { taxIncludedCounter++; }
+                    if (taxe.Grouping == 1) { taxGroupingCounter++; }
+                }
+
+                status = tax > 0 ? Used : NotUsed;
+
+                if (checkUsedOnly.Checked && status == Used) dgvConfig.Rows.Add("Point Of Sales Control", "Taxes", tax, 5, status);
+
+                status = taxIncludedCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Taxes Included", taxIncludedCounter, 5, status);
+
+                status = taxGroupingCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Taxes Grouping", taxGroupingCounter, 5, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Categories Taxes
+        private void ReadCategorieTaxes()
+        {
+            string TaxPath = DEFAULT_PATH + "categtax.dat";
+            byte[] data = new byte[525];
+            int tax = 0;
+
+            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 525) > 0)
+                {
+                    Structs.CATEGORIETAXE taxCategory = new Structs.CATEGORIETAXE();
+                    taxCategory.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(taxCategory.Description.Trim())) { tax++; }
+                }
+
+                string status = tax > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Taxes Category", tax, 5, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Big Divisions
+        private void ReadBigDivisions()
+        {
+            string bigDivisionPath = DEFAULT_PATH + "file1300.dat";
+            byte[] data = new byte[63];
+            int bigDivisionCounter = 0;
+            using (FileStream fStream = new FileStream(bigDivisionPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 63) > 0)
+                {
+                    Structs.BIGDIVISION bigDivision = new Structs.BIGDIVISION();
+                    bigDivision.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(bigDivision.Description.Trim())) { bigDivisionCounter++; }
+                }
+
+                string status = bigDivisionCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Big Divisions", bigDivisionCounter, 40, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Modes
+        private void ReadModes()
+        {
+            string ModePath = DEFAULT_PATH + "modes.dat";
+
+            byte[] data = new byte[3195];
+
+            int modesCounter = 0;
+            using (FileStream fStream = new FileStream(ModePath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 3195) > 0)
+                {
+                    Structs.MODE modes = new Structs.MODE();
+
+                    modes.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(modes.Description.Trim())) { modesCounter++; }
+                }
+
+                string status = modesCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Modes", modesCounter, 4, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Shortcuts
+        private void ReadShortcuts()
+        {
+            string ShortcutsPath = DEFAULT_PATH + "file814.dat";
+
+            byte[] data = new byte[4496];
+
+            int shortcutCounter = 0;
+            using (FileStream fStream = new FileStream(ShortcutsPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 4496) > 0)
+                {
+                    Structs.SHORTCUT shortcuts = new Structs.SHORTCUT();
+
+                    shortcuts.Description = VeloceBuffer.ReadString(data, 0, 40);
+                    if (!string.IsNullOrEmpty(shortcuts.Description.Trim())) { shortcutCounter++; }
+                }
+
+                string status = shortcutCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Backoffice Shortcuts", shortcutCounter, 0, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Logical Printers
+        private void ReadImprimanteLogique()
+        {
+            string LogPrintPath = DEFAULT_PATH + "file15.dat";
+            byte[] data = new byte[1016];
+            int logicalPrinterCounter = 0;
+            using (FileStream fStream = new FileStream(LogPrintPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 1016) > 0)
+                {
+                    Structs.IMPRIMANTELOGIQUE LogPrint = new Structs.IMPRIMANTELOGIQUE();
+                    LogPrint.Nom = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(LogPrint.Nom.Trim())) { logicalPrinterCounter++; }
+                }
+
+                string status = logicalPrinterCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Logical Printers", logicalPrinterCounter, 40, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Divisions
+        private void ReadDivisions()
+        {
+            string DivPath = DEFAULT_PATH + "file1100.dat";
+            byte[] data = new byte[552];
+            int divisionCounter = 0;
+            using (FileStream fStream = new FileStream(DivPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 552) > 0)
+                {
+                    Structs.DIVISION division = new Structs.DIVISION();
+                    division.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(division.Description)) { divisionCounter++; }
+                }
+
+                string status = divisionCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Divisions", divisionCounter - 1, 100, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Mix n Match
+        private void ReadMixNMatch()
+        {
+            string MixNmatchPath = DEFAULT_PATH + "file1803.dat";
+
+            byte[] data = new byte[287];
+
+            int mixnCounter = 0;
+            using (FileStream fStream = new FileStream(MixNmatchPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 287) > 0)
+                {
+                    Structs.MIXNMATCH mixnmatch = new Structs.MIXNMATCH();
+
+                    mixnmatch.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(mixnmatch.Description.Trim())) { mixnCounter++; }
+                }
+
+                string status = mixnCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Mix N Match", mixnCounter, 200, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Serial Numbers
+        private void ReadSerialNumbers()
+        {
+            string SerialNumberPath = DEFAULT_PATH + "file848.dat";
+            byte[] data = new byte[101];
+            int serialNumberCounter = 0;
+            int SoldCounter = 0;
+
+            using (FileStream fStream = new FileStream(SerialNumberPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 101) > 0)
+                {
+                    Structs.SERIALNUMBER serial = new Structs.SERIALNUMBER();
+                    serial.NumeroSerie = VeloceBuffer.ReadString(data, 2, 25);
+                    serial.DateVente = BitConverter.ToInt32(data, 44);
+                    if (!string.IsNullOrEmpty(serial.NumeroSerie)) { serialNumberCounter++; }
+                    if (serial.DateVente > 0) { SoldCounter++; }
+                }
+
+                string status = serialNumberCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Serial Numbers", serialNumberCounter, 1000000, status);
+                dgvConfig.Rows.Add("Point Of Sales Control", "Serial Numbers Sold", SoldCounter, 1000000, status);
+
+                fStream.Dispose();
+            }
+        }
+        // Method to load config file for Countdown
+        private void ReadCountdowns()
+        {
+            string CountDownPath = DEFAULT_PATH + "countdwn.dat";
+
+            byte[] data = new byte[44];
+
+            int countDownCounter = 0;
+            using (FileStream fStream = new FileStream(CountDownPath, FileMode.Open))
+            {
+                while (fStream.Read(data, 0, 44) > 0)
+                {
+                    Structs.COUNTDOWN countDown = new Structs.COUNTDOWN();
+
+                    countDown.Description = VeloceBuffer.ReadString(data, 0, 25);
+                    if (!string.IsNullOrEmpty(countDown.Description.Trim())) { countDownCounter++; }
+                }
+
+                string status = countDownCounter > 0 ? Used : NotUsed;
+
+                dgvConfig.Rows.Add("Point Of Sales Control", "Countdowns", countDownCounter, 60, status);
+
+                fStream.Dispose();
+            }
+        }
+        #endregion
+
+        private void ExportToCSV(DataGridView dataGridView, string filePath)
+        {
+            try
+            {
+                StringBuilder sb = new StringBuilder();
+
+                //Print Merchant and License
+                sb.Append("Merchant: " + txtIdentificationName.Text);
+                sb.AppendLine();
+                sb.Append("License: " + txtLic.Text);
+                sb.AppendLine();
+                sb.AppendLine();
+
+                // Append headers
+                foreach (DataGridViewColumn column in dataGridView.Columns)
+                {
+                    if (column.Visible)
+                    {
+                        sb.Append(column.HeaderText + ",");
+                    }
+                }
+                sb.AppendLine();
+
+                // Append rows
+                foreach (DataGridViewRow row in dataGridView.Rows)
+                {
+                    for (int i = 0; i < dataGridView.Columns.Count; i++)
+                    {
+                        if (dataGridView.Columns[i].Visible == true)
+                        {
+                            sb.Append(row.Cells[i].Value?.ToString() + ",");
+                        }
+                    }
+                    sb.AppendLine();
+                }
+
+                // Write to file
+                System.IO.File.WriteAllText(filePath, sb.ToString());
+                MessageBox.Show("Config file exported successfully! The file will open automatically.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error exporting the config file: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        public bool IsValidPath()
+        {
+            if (txtPath.Text != "" && File.Exists(DEFAULT_PATH + "\\file16.dat"))
+            {
+                return true;
+            }
+            else return false;
+        }
+
+        private void btnBrowsePath_Click(object sender, EventArgs e)
+        {
+            if (radioVeloce.Checked)
+            {
+                pathBrowseDiag.SelectedPath = "C:\\";
+                pathBrowseDiag.Description = "Select the Veloce folder";
+                if (pathBrowseDiag.ShowDialog() == DialogResult.OK)
+                {
+
+                    txtPath.Text = pathBrowseDiag.SelectedPath.ToString() + "\\";
+                    ReadLicense();
+                    if (String.IsNullOrEmpty(txtIdentificationName.Text)) ReadIdentification();
+                }
+            }
+            else
+            {
+                if (openCloudBackupZip.ShowDialog() == DialogResult.OK)
+                {
+                    txtPath.Text = openCloudBackupZip.FileName;
+                    ReadLicense();
+                    if (String.IsNullOrEmpty(txtIdentificationName.Text)) ReadIdentification();
+                }
+            }
+        }
+
+        public void FixGrid(DataGridView dgv, string usage)
+        {
+            typeof(DataGridView).InvokeMember("DoubleBuffered", BindingFlags.SetProperty | BindingFlags.Instance | BindingFlags.NonPublic, null, dgv, new object[] { true });
+            dgv.Sort(dgv.Columns[0], ListSortDirection.Ascending);
+            typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dgv, true, null);
+            int count = dgv.Rows.Count + 1;
+            lblConfigurationSummary.Text = string.Format("Configuration Summary - {0} {1}", count, usage);
+            DisplayOnlyUsed();
+        }
+
+        private void btnExport_Click(object sender, EventArgs e)
+        {
+            if (dgvConfig.Visible)
+            {
+                // Create a CSV file
+                if (dgvConfig.Rows.Count > 0)
+                {
+                    string filePath = Path.Combine(Directory.GetCurrentDirectory(), txtIdentificationName.Text + "-ConfigExport-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
+
+                    ExportToCSV(dgvConfig, filePath);
+                    // Open the CSV file
+                    System.Diagnostics.Process.Start(filePath);
+                }
+            }
+            else if (dgvBaseItem.Visible)
+            {
+                // Create a CSV file
+                if (dgvBaseItem.Rows.Count > 0)
+                {
+                    string filePath = Path.Combine(Directory.GetCurrentDirectory(), txtIdentificationName.Text + "-BaseItemsExport-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
+
+                    ExportToCSV(dgvBaseItem, filePath);
+                    // Open the CSV file
+                    System.Diagnostics.Process.Start(filePath);
+                }
+            }
+        }
+
+        private void radioVeloce_CheckedChanged(object sender, EventArgs e)
+        {
+            if (radioVeloce.Checked)
+            {
+                groupModules.Enabled = false;
+                txtLic.Text = "";
+                Local = true;
+                dgvConfig.Rows.Clear();
+                txtPath.Text = "";
+                txtIdentificationAddress.Text = "";
+                txtIdentificationName.Text = "";
+                FixGrid(dgvConfig, "config(s)");
+                txtPath.Text = "";
+                btnUnzipBackup.Enabled = false;
+                btnRead.Enabled = true;
+                progressUnzip.Visible = false;
+                lblUnzipPercentage.Visible = false;
+            }
+        }
+
+        private void radioCloudBackup_CheckedChanged(object sender, EventArgs e)
+        {
+            if (radioCloudBackup.Checked)
+            {
+                Local = false;
+                groupModules.Enabled = false;
+                txtLic.ReadOnly = false;
+                dgvConfig.Rows.Clear();
+                txtPath.Text = "";
+                txtIdentificationAddress.Text = "";
+                txtIdentificationName.Text = "";
+                txtLic.Text = "";
+                FixGrid(dgvConfig, "config(s)");
+                btnUnzipBackup.Enabled = true;
+                btnRead.Enabled = false;
+                progressUnzip.Visible = true;
+                lblUnzipPercentage.Visible = true;
+            }
+        }
+
+        private bool IsLicenseExist(string License)
+        {
+            try
+            {
+                cmd = new MySqlCommand();
+                con.Open();
+                cmd.Connection = con;
+                cmd.CommandText = "SELECT client_id FROM wp_xml_client_feed WHERE client_id = @license";
+                cmd.Parameters.AddWithValue("@license", License);
+                dr = cmd.ExecuteReader();
+                while (dr.Read())
+                {
+                    con.Close();
+                    return true;
+                }
+                con.Close();
+                return false;
+
+            }
+            catch (MySqlException ex)
+            {
+                con.Close();
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+            catch (Exception ex)
+            {
+                con.Close();
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+        }
+    }
+}
