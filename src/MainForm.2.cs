@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
+using VeloceDiversLib;
 using System.Collections;
 
 namespace FendeZo

@@ -9,6 +9,7 @@ using System.IO.Compression;
 using System.Net.Http;
 using System.Security.AccessControl;
 using System.Windows.Forms;
+using VeloceDiversLib;
 using static Org.BouncyCastle.Math.EC.ECCurve;
 using static System.Collections.Specialized.BitVector32;
 using static System.Windows.Forms.AxHost;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
+using VeloceDiversLib;
 
 namespace FendeZo
 {
@@ -202,7 +203,7 @@ namespace FendeZo
 						used = MerchantPrintMode != 0 ? Used : NotUsed;
 						dgvConfig.Rows.Add("EFT - Operation", "Print Merchant Receipt", info, "", used);
 
-                        byte SecurePayForPATC = eftconf.UseSecurePayForPATC;
+                        byte SecurePayForPATC = (byte)eftconf.UseSecurePayForPATC;
                         info = SecurePayForPATC == 0 ? "Disabled" : "Enabled";
 						used = SecurePayForPATC != 0 ? Used : NotUsed;
 						dgvConfig.Rows.Add("EFT - Configuration", "Use SecurePay for PATC", info, "", used);

@@ -5,12 +5,14 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
+using VeloceDiversLib;
 
 namespace FendeZo
 {
@@ -255,7 +257,7 @@ namespace FendeZo
         {
             try
             {
-                string IdPath = txtPath.Text + "\\addid.dat";
+                string IdPath = Path.Combine(txtPath.Text, "addid.dat");
                 byte[] data = new byte[209];
                 using (FileStream fStream = new FileStream(IdPath, FileMode.Open))
                 {
@@ -619,14 +621,14 @@ namespace FendeZo
 
         private void btnBrowsePath_Click(object sender, EventArgs e)
         {
-            if (radioVeloce.Checked)
+            if (radioLanvalia.Checked)
             {
                 pathBrowseDiag.SelectedPath = "C:\\";
                 pathBrowseDiag.Description = "Select the Veloce folder";
                 if (pathBrowseDiag.ShowDialog() == DialogResult.OK)
                 {
 
-                    txtPath.Text = pathBrowseDiag.SelectedPath.ToString() + "\\";
+                    txtPath.Text = pathBrowseDiag.SelectedPath.ToString() + Path.DirectorySeparatorChar;
                     ReadLicense();
                     if (String.IsNullOrEmpty(txtIdentificationName.Text)) ReadIdentification();
                 }
@@ -649,6 +651,31 @@ namespace FendeZo
             typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dgv, true, null);
             int count = dgv.Rows.Count + 1;
             lblConfigurationSummary.Text = string.Format("Configuration Summary - {0} {1}", count, usage);
+            DisplayOnlyUsed();
+        }
+
+        /// <summary>
+        /// Adds a row of the configuration grid painted with the given color, unless "No Color" is checked
+        /// </summary>
+        private void AddBackgroundStyle(string module, string name, string value, Color color)
+        {
+            int n = dgvConfig.Rows.Add(module, name, value, "", Used);
+            if (!checkNoColor.Checked)
+                dgvConfig.Rows[n].DefaultCellStyle.BackColor = color;
+        }
+
+        /// <summary>
+        /// With "Used Only" checked, shows only the configurations whose usage is "Used"
+        /// </summary>
+        private void DisplayOnlyUsed()
+        {
+            dgvConfig.CurrentCell = null;
+            foreach (DataGridViewRow row in dgvConfig.Rows)
+                row.Visible = !checkUsedOnly.Checked || Used.Equals(row.Cells[Usage.Index].Value);
+        }
+
+        private void checkUsedOnly_CheckedChanged(object sender, EventArgs e)
+        {
             DisplayOnlyUsed();
         }
 
@@ -682,7 +709,7 @@ namespace FendeZo
 
         private void radioVeloce_CheckedChanged(object sender, EventArgs e)
         {
-            if (radioVeloce.Checked)
+            if (radioLanvalia.Checked)
             {
                 groupModules.Enabled = false;
                 txtLic.Text = "";
@@ -720,6 +747,56 @@ namespace FendeZo
             }
         }
 
+        private void btnUnzipBackup_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(txtPath.Text))
+            {
+                progressUnzip.Value = 0;
+                lblUnzipPercentage.Text = "0%";
+                unzipWorker.RunWorkerAsync(txtPath.Text);
+            }
+            else
+            {
+                MessageBox.Show(txtPath.Text + " is not a valid Cloud Backup file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Extracts every file of the Cloud Backup into DEFAULT_PATH, reporting the percentage done
+        /// </summary>
+        private void unzipWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            Directory.CreateDirectory(DEFAULT_PATH);
+            using (ZipArchive zip = ZipFile.OpenRead((string)e.Argument))
+            {
+                for (int i = 0; i < zip.Entries.Count; i++)
+                {
+                    if (zip.Entries[i].Name != "")
+                        zip.Entries[i].ExtractToFile(DEFAULT_PATH + zip.Entries[i].Name, true);
+                    unzipWorker.ReportProgress((i + 1) * 100 / zip.Entries.Count);
+                }
+            }
+        }
+
+        private void unzipWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            progressUnzip.Value = e.ProgressPercentage;
+            lblUnzipPercentage.Text = e.ProgressPercentage + "%";
+        }
+
+        private void unzipWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error extracting the Cloud Backup: " + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                groupModules.Enabled = true;
+                LoadData();
+            }
+        }
+
         private bool IsLicenseExist(string License)
         {
             try
@@ -751,6 +828,35 @@ namespace FendeZo
                 MessageBox.Show(ex.Message);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Looks the license up in the license database and sets which modules it covers
+        /// </summary>
+        private bool LoadLicenseDetails(string license)
+        {
+            FieldInfo[] states = GetType().GetFields().Where(f => f.Name.StartsWith("Interface") && f.Name.EndsWith("State")).ToArray();
+            foreach (FieldInfo state in states)
+                state.SetValue(this, (short)0);
+
+            IsValidLicense = IsLicenseExist(license);
+            if (!IsValidLicense) return false;
+
+            try
+            {
+                con.Open();
+                cmd = new MySqlCommand("SELECT * FROM wp_xml_client_feed WHERE client_id = @license", con);
+                cmd.Parameters.AddWithValue("@license", license);
+                dr = cmd.ExecuteReader();
+                dr.Read();
+                foreach (FieldInfo state in states)
+                    state.SetValue(this, Convert.ToInt16(dr[state.Name]));
+            }
+            finally
+            {
+                con.Close();
+            }
+            return true;
         }
     }
 }

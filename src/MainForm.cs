@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using VeloceDiversLib;
 using System.Drawing;
 using MySql.Data.MySqlClient;
 
@@ -186,7 +187,7 @@ namespace FendeZo
 
                 if (pathBrowseDiag.ShowDialog() == DialogResult.OK)
                 {
-                    txtPath.Text = pathBrowseDiag.SelectedPath.ToString() + @"\";
+                    txtPath.Text = pathBrowseDiag.SelectedPath.ToString() + Path.DirectorySeparatorChar;
                 }
             }
         }
@@ -527,7 +528,7 @@ namespace FendeZo
                         waveConnect.Table = DataLu[746];
                         Table = waveConnect.Table;
 
-                        waveConnect.TablePath = LanvaliaBuffer.ReadString(DataLu, 747, 846);
+                        waveConnect.TablePath = VeloceBuffer.ReadString(DataLu, 747, 846);
                         TablePath = waveConnect.TablePath;
 
                         waveConnect.WebOrder = DataLu[6];
@@ -626,7 +627,7 @@ namespace FendeZo
             // this file contains all the configurations of license interface
             try
             {
-                string fileName = txtPath.Text + @"\file106.dat";
+                string fileName = Path.Combine(txtPath.Text, "file106.dat");
                 const int length = 123;
                 Structs.LICENSE recLicense;
 
@@ -904,7 +905,7 @@ namespace FendeZo
                     while (fRead.Read(DataLu, 0, 248) > 0)
                     {
                         Structs.RENTAL rental;
-                        rental.Description = LanvaliaBuffer.ReadString(DataLu, 17, 40);
+                        rental.Description = VeloceBuffer.ReadString(DataLu, 17, 40);
                         if (!string.IsNullOrEmpty(rental.Description)) count++;
                     }
                     string state = (count > 0) ? Used : NotUsed;
