@@ -707,6 +707,53 @@ namespace FendeZo
             }
         }
 
+        #region Modules
+
+        /// <summary>
+        /// Shows only the configurations of one module
+        /// </summary>
+        private void ShowModule(Action readModule)
+        {
+            dgvConfig.Rows.Clear();
+            dgvConfig.Visible = true;
+            dgvBaseItem.Visible = false;
+            readModule();
+            FixGrid(dgvConfig, "config(s)");
+        }
+
+        private void btnReadPointOfSalesControl_Click(object sender, EventArgs e) { ShowModule(PointOfSalesControl); }
+        private void btnReadCaisse_Click(object sender, EventArgs e) { ShowModule(ReadCaisse); }
+        private void btnReadSysConf_Click(object sender, EventArgs e) { ShowModule(ReadSystemConf); }
+        private void btnReadClientAccount_Click(object sender, EventArgs e) { ShowModule(ClientAccount); }
+        private void btnReadAccountingInterface_Click(object sender, EventArgs e) { ShowModule(ReadCompteComptable); }
+        private void btnReadBarInterface_Click(object sender, EventArgs e) { ShowModule(ReadBarInterfaceConf); }
+        private void btnReadEft_Click(object sender, EventArgs e) { ShowModule(ReadEftConf); }
+        private void btnHotelInterface_Click(object sender, EventArgs e) { ShowModule(ReadHotelInterfaceConf); }
+        private void btnReadTimeAttendance_Click(object sender, EventArgs e) { ShowModule(ReadHorodateurConf); }
+        private void btnReadDelivery_Click(object sender, EventArgs e) { ShowModule(ReadDeliveryConf); }
+        private void btnReadRental_Click(object sender, EventArgs e) { ShowModule(ReadRental); }
+        private void btnReadReservation_Click(object sender, EventArgs e) { ShowModule(ReadChambre); }
+        private void btnReadInventairePos_Click(object sender, EventArgs e) { ShowModule(ReadPosInventoryConf); }
+        private void btnReadInventory_Click(object sender, EventArgs e) { ShowModule(ReadInventoryConf); }
+        private void btnReadWebConnect_Click(object sender, EventArgs e) { ShowModule(ReadWebConnect); }
+        private void btnReadCorporate_Click(object sender, EventArgs e) { ShowModule(() => { ReadCorporate(); ReadCorporateLocal(); }); }
+
+        private void btnReloadAllConfig_Click(object sender, EventArgs e)
+        {
+            LoadData();
+        }
+
+        private void btnReadBaseItem_Click(object sender, EventArgs e)
+        {
+            dgvBaseItem.Rows.Clear();
+            dgvBaseItem.Visible = true;
+            dgvConfig.Visible = false;
+            ReadBaseItem();
+            FixGrid(dgvBaseItem, "item(s)");
+        }
+
+        #endregion
+
         private void radioVeloce_CheckedChanged(object sender, EventArgs e)
         {
             if (radioLanvalia.Checked)

@@ -259,6 +259,7 @@ namespace FendeZo
             this.btnReadPointOfSalesControl.Size = new System.Drawing.Size(164, 25);
             this.btnReadPointOfSalesControl.TabIndex = 11;
             this.btnReadPointOfSalesControl.Text = "Point Of Sales Control";
+            this.btnReadPointOfSalesControl.Click += new System.EventHandler(this.btnReadPointOfSalesControl_Click);
             // 
             // btnReadCaisse
             // 
@@ -267,6 +268,7 @@ namespace FendeZo
             this.btnReadCaisse.Size = new System.Drawing.Size(164, 25);
             this.btnReadCaisse.TabIndex = 12;
             this.btnReadCaisse.Text = "Workstations";
+            this.btnReadCaisse.Click += new System.EventHandler(this.btnReadCaisse_Click);
             // 
             // btnReadSysConf
             // 
@@ -275,6 +277,7 @@ namespace FendeZo
             this.btnReadSysConf.Size = new System.Drawing.Size(164, 25);
             this.btnReadSysConf.TabIndex = 13;
             this.btnReadSysConf.Text = "System Config";
+            this.btnReadSysConf.Click += new System.EventHandler(this.btnReadSysConf_Click);
             // 
             // btnReadClientAccount
             // 
@@ -283,6 +286,7 @@ namespace FendeZo
             this.btnReadClientAccount.Size = new System.Drawing.Size(164, 25);
             this.btnReadClientAccount.TabIndex = 14;
             this.btnReadClientAccount.Text = "Client Account";
+            this.btnReadClientAccount.Click += new System.EventHandler(this.btnReadClientAccount_Click);
             // 
             // btnReadAccountingInterface
             // 
@@ -291,6 +295,7 @@ namespace FendeZo
             this.btnReadAccountingInterface.Size = new System.Drawing.Size(164, 25);
             this.btnReadAccountingInterface.TabIndex = 15;
             this.btnReadAccountingInterface.Text = "Accounting Interface";
+            this.btnReadAccountingInterface.Click += new System.EventHandler(this.btnReadAccountingInterface_Click);
             // 
             // btnReadBarInterface
             // 
@@ -299,6 +304,7 @@ namespace FendeZo
             this.btnReadBarInterface.Size = new System.Drawing.Size(164, 25);
             this.btnReadBarInterface.TabIndex = 16;
             this.btnReadBarInterface.Text = "Bar Interface";
+            this.btnReadBarInterface.Click += new System.EventHandler(this.btnReadBarInterface_Click);
             // 
             // btnReadEft
             // 
@@ -307,6 +313,7 @@ namespace FendeZo
             this.btnReadEft.Size = new System.Drawing.Size(164, 25);
             this.btnReadEft.TabIndex = 17;
             this.btnReadEft.Text = "EFT";
+            this.btnReadEft.Click += new System.EventHandler(this.btnReadEft_Click);
             // 
             // btnHotelInterface
             // 
@@ -315,6 +322,7 @@ namespace FendeZo
             this.btnHotelInterface.Size = new System.Drawing.Size(164, 25);
             this.btnHotelInterface.TabIndex = 18;
             this.btnHotelInterface.Text = "Hotel Interface";
+            this.btnHotelInterface.Click += new System.EventHandler(this.btnHotelInterface_Click);
             // 
             // btnReadTimeAttendance
             // 
@@ -323,6 +331,7 @@ namespace FendeZo
             this.btnReadTimeAttendance.Size = new System.Drawing.Size(164, 25);
             this.btnReadTimeAttendance.TabIndex = 19;
             this.btnReadTimeAttendance.Text = "Time Attendance";
+            this.btnReadTimeAttendance.Click += new System.EventHandler(this.btnReadTimeAttendance_Click);
             // 
             // btnReadDelivery
             // 
@@ -331,6 +340,7 @@ namespace FendeZo
             this.btnReadDelivery.Size = new System.Drawing.Size(164, 25);
             this.btnReadDelivery.TabIndex = 20;
             this.btnReadDelivery.Text = "Delivery";
+            this.btnReadDelivery.Click += new System.EventHandler(this.btnReadDelivery_Click);
             // 
             // btnReadRental
             // 
@@ -339,6 +349,7 @@ namespace FendeZo
             this.btnReadRental.Size = new System.Drawing.Size(164, 25);
             this.btnReadRental.TabIndex = 21;
             this.btnReadRental.Text = "Rental";
+            this.btnReadRental.Click += new System.EventHandler(this.btnReadRental_Click);
             // 
             // btnReadReservation
             // 
@@ -347,6 +358,7 @@ namespace FendeZo
             this.btnReadReservation.Size = new System.Drawing.Size(164, 25);
             this.btnReadReservation.TabIndex = 22;
             this.btnReadReservation.Text = "Reservation";
+            this.btnReadReservation.Click += new System.EventHandler(this.btnReadReservation_Click);
             // 
             // btnReadInventairePos
             // 
@@ -355,6 +367,7 @@ namespace FendeZo
             this.btnReadInventairePos.Size = new System.Drawing.Size(164, 25);
             this.btnReadInventairePos.TabIndex = 23;
             this.btnReadInventairePos.Text = "POS Inventory";
+            this.btnReadInventairePos.Click += new System.EventHandler(this.btnReadInventairePos_Click);
             // 
             // btnReadInventory
             // 
@@ -363,6 +376,7 @@ namespace FendeZo
             this.btnReadInventory.Size = new System.Drawing.Size(164, 25);
             this.btnReadInventory.TabIndex = 24;
             this.btnReadInventory.Text = "Inventory";
+            this.btnReadInventory.Click += new System.EventHandler(this.btnReadInventory_Click);
             // 
             // btnReadWebConnect
             // 
@@ -371,6 +385,7 @@ namespace FendeZo
             this.btnReadWebConnect.Size = new System.Drawing.Size(164, 25);
             this.btnReadWebConnect.TabIndex = 25;
             this.btnReadWebConnect.Text = "WebConnect";
+            this.btnReadWebConnect.Click += new System.EventHandler(this.btnReadWebConnect_Click);
             // 
             // btnReadCorporate
             // 
@@ -379,6 +394,7 @@ namespace FendeZo
             this.btnReadCorporate.Size = new System.Drawing.Size(164, 25);
             this.btnReadCorporate.TabIndex = 26;
             this.btnReadCorporate.Text = "Corporate";
+            this.btnReadCorporate.Click += new System.EventHandler(this.btnReadCorporate_Click);
             // 
             // btnReadBaseItem
             // 
@@ -387,6 +403,7 @@ namespace FendeZo
             this.btnReadBaseItem.Size = new System.Drawing.Size(164, 25);
             this.btnReadBaseItem.TabIndex = 27;
             this.btnReadBaseItem.Text = "Base Items";
+            this.btnReadBaseItem.Click += new System.EventHandler(this.btnReadBaseItem_Click);
             // 
             // btnReloadAllConfig
             // 
@@ -395,6 +412,7 @@ namespace FendeZo
             this.btnReloadAllConfig.Size = new System.Drawing.Size(164, 25);
             this.btnReloadAllConfig.TabIndex = 28;
             this.btnReloadAllConfig.Text = "Reload All Config";
+            this.btnReloadAllConfig.Click += new System.EventHandler(this.btnReloadAllConfig_Click);
             // 
             // btnSingleConfig
             // 

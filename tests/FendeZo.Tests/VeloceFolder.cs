@@ -49,6 +49,13 @@ namespace FendeZo.Tests
             return this;
         }
 
+        /// <summary>Replaces a file with one record.</summary>
+        public VeloceFolder Rewrite(string file, int size, params (int Offset, object Value)[] fields)
+        {
+            File.Delete(Path + file);
+            return Add(file, size, fields);
+        }
+
         /// <summary>
         /// A merchant with popups, employees, services, a PAX workstation at the table and a counter one,
         /// WebConnect's Alerter, a delivery in dispatch mode, an EFT protocol and three base items (one deleted).

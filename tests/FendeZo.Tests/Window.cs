@@ -28,6 +28,15 @@ namespace FendeZo.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A window that has read the folder, its license covering Delivery, EFT and WebConnect's Alerter.</summary>
+        public static Window Reading(VeloceFolder folder, int license)
+        {
+            LicenseDb.Set(license, "InterfaceDeliveryState", "InterfaceEftState", "InterfaceWebConnectAlerterState");
+            Window window = new Window();
+            window.Read(folder.Path);
+            return window;
+        }
+
         public T Find<T>(string name) where T : Control => (T)Form.Controls.Find(name, true).Single();
 
         /// <summary>
