@@ -97,43 +97,33 @@ namespace FendeZo.Tests
         [Fact]
         public void ExportCsv_WritesTheMerchantTheLicenseAndTheVisibleGrid()
         {
-            string workingDirectory = Environment.CurrentDirectory;
-            string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fendezo-" + Guid.NewGuid().ToString("N"))).FullName;
-            try
+            using (WorkingDirectory work = new WorkingDirectory())
+            using (VeloceFolder folder = VeloceFolder.Sample(License))
+            using (Window window = Window.Reading(folder, License))
             {
-                Environment.CurrentDirectory = work;
-                using (VeloceFolder folder = VeloceFolder.Sample(License))
-                using (Window window = Window.Reading(folder, License))
+                window.Click("btnHotelInterface");
+                // Opening the CSV is the Windows shell's job: under Mono, Process.Start of a data file throws.
+                Exception opening = Record.Exception(() => window.Click("btnExport"));
+                Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
+                Assert.Equal(new[] { "Success" }, window.Dialogs);
+
+                string csv = Directory.GetFiles(work.Path, "Chez Lanvalia-ConfigExport-*.csv").Single();
+                Assert.Equal(new[]
                 {
-                    window.Click("btnHotelInterface");
-                    // Opening the CSV is the Windows shell's job: under Mono, Process.Start of a data file throws.
-                    Exception opening = Record.Exception(() => window.Click("btnExport"));
-                    Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
-                    Assert.Equal(new[] { "Success" }, window.Dialogs);
+                    "Merchant: Chez Lanvalia",
+                    "License: " + License,
+                    "",
+                    "Module,Configuration,Value,Max,Usage,",
+                    "Hotel Interface,Status,Disabled On License,,Not Used,",
+                }, File.ReadAllLines(csv));
 
-                    string csv = Directory.GetFiles(work, "Chez Lanvalia-ConfigExport-*.csv").Single();
-                    Assert.Equal(new[]
-                    {
-                        "Merchant: Chez Lanvalia",
-                        "License: " + License,
-                        "",
-                        "Module,Configuration,Value,Max,Usage,",
-                        "Hotel Interface,Status,Disabled On License,,Not Used,",
-                    }, File.ReadAllLines(csv));
-
-                    window.Click("btnReadBaseItem");
-                    opening = Record.Exception(() => window.Click("btnExport"));
-                    Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
-                    string[] items = File.ReadAllLines(Directory.GetFiles(work, "Chez Lanvalia-BaseItemsExport-*.csv").Single());
-                    Assert.StartsWith("#,Description,Second Description,", items[3]);
-                    Assert.StartsWith("1,Poutine,", items[4]);
-                    Assert.Equal(7, items.Length);
-                }
-            }
-            finally
-            {
-                Environment.CurrentDirectory = workingDirectory;
-                Directory.Delete(work, true);
+                window.Click("btnReadBaseItem");
+                opening = Record.Exception(() => window.Click("btnExport"));
+                Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
+                string[] items = File.ReadAllLines(Directory.GetFiles(work.Path, "Chez Lanvalia-BaseItemsExport-*.csv").Single());
+                Assert.StartsWith("#,Description,Second Description,", items[3]);
+                Assert.StartsWith("1,Poutine,", items[4]);
+                Assert.Equal(7, items.Length);
             }
         }
     }

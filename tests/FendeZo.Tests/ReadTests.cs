@@ -29,12 +29,9 @@ namespace FendeZo.Tests
         [Fact]
         public void Read_ShowsTheMerchantAndEverySectionWithItsLicensedModules()
         {
-            LicenseDb.Set(License, "InterfaceDeliveryState", "InterfaceEftState", "InterfaceWebConnectAlerterState");
             using (VeloceFolder folder = VeloceFolder.Sample(License))
-            using (Window window = new Window())
+            using (Window window = Window.Reading(folder, License))
             {
-                window.Read(folder.Path);
-
                 Assert.Empty(window.Dialogs);
                 Assert.Equal("Chez Lanvalia", window.Find<TextBox>("txtIdentificationName").Text);
                 Assert.StartsWith("12 Rue Principale\n", window.Find<RichTextBox>("txtIdentificationAddress").Text);
@@ -148,20 +145,17 @@ namespace FendeZo.Tests
         [Fact]
         public void CloudBackup_UnzipsTheBackupAndLoadsItsConfiguration()
         {
-            LicenseDb.Set(License, "InterfaceDeliveryState", "InterfaceEftState", "InterfaceWebConnectAlerterState");
-            string workingDirectory = Environment.CurrentDirectory;
-            string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fendezo-" + Guid.NewGuid().ToString("N"))).FullName;
-            try
+            LicenseDb.Set(License, LicenseDb.SampleModules);
+            using (WorkingDirectory work = new WorkingDirectory())
             {
-                Environment.CurrentDirectory = work;
-                string zip = Path.Combine(work, "backup.zip");
+                string zip = Path.Combine(work.Path, "backup.zip");
                 using (VeloceFolder folder = VeloceFolder.Sample(License))
                     ZipFile.CreateFromDirectory(folder.Path, zip);
 
                 using (Window window = new Window())
                 {
                     window.Find<RadioButton>("radioCloudBackup").Checked = true;
-                    window.Find<TextBox>("txtPath").Text = Path.Combine(work, "missing.zip");
+                    window.Find<TextBox>("txtPath").Text = Path.Combine(work.Path, "missing.zip");
                     window.Click("btnUnzipBackup");
                     Assert.Equal(new[] { "Error" }, window.Dialogs);
 
@@ -177,11 +171,6 @@ namespace FendeZo.Tests
                     Assert.Equal("Moneris Canada VelPAY", window.Row("EFT - Configuration", "EFT Protocol")[2]);
                     Assert.Equal("Disabled On License", window.Row("Hotel Interface", "Status")[2]);
                 }
-            }
-            finally
-            {
-                Environment.CurrentDirectory = workingDirectory;
-                Directory.Delete(work, true);
             }
         }
     }

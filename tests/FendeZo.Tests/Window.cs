@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -31,7 +32,7 @@ namespace FendeZo.Tests
         /// <summary>A window that has read the folder, its license covering Delivery, EFT and WebConnect's Alerter.</summary>
         public static Window Reading(VeloceFolder folder, int license)
         {
-            LicenseDb.Set(license, "InterfaceDeliveryState", "InterfaceEftState", "InterfaceWebConnectAlerterState");
+            LicenseDb.Set(license, LicenseDb.SampleModules);
             Window window = new Window();
             window.Read(folder.Path);
             return window;
@@ -93,6 +94,8 @@ namespace FendeZo.Tests
     /// <summary>The merchants' license rows in the license database that the program looks licenses up in.</summary>
     static class LicenseDb
     {
+        public static readonly string[] SampleModules = { "InterfaceDeliveryState", "InterfaceEftState", "InterfaceWebConnectAlerterState" };
+
         const string ConnectionString = "Server=config-db.example;Database=config_db;user=CONFIG_DB_USER;Pwd=CONFIG_DB_PASSWORD;";
 
         public static void Set(int license, params string[] licensedStates)
@@ -113,6 +116,21 @@ namespace FendeZo.Tests
                 cmd.Parameters.AddWithValue("@license", license.ToString());
                 cmd.ExecuteNonQuery();
             }
+        }
+    }
+
+    /// <summary>A new temporary folder made the working directory until disposed, then deleted.</summary>
+    sealed class WorkingDirectory : IDisposable
+    {
+        readonly string previous = Environment.CurrentDirectory;
+        public readonly string Path = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fendezo-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public WorkingDirectory() => Environment.CurrentDirectory = Path;
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(Path, true);
         }
     }
 }
