@@ -798,6 +798,7 @@ namespace FendeZo
         {
             if (File.Exists(txtPath.Text))
             {
+                DEFAULT_PATH = EXTRACT_PATH;
                 progressUnzip.Value = 0;
                 lblUnzipPercentage.Text = "0%";
                 unzipWorker.RunWorkerAsync(txtPath.Text);

@@ -143,7 +143,8 @@ namespace FendeZo
         }
 
 
-        string DEFAULT_PATH = @"C:\ExtractLanvalia\";
+        const string EXTRACT_PATH = @"C:\ExtractLanvalia\";
+        string DEFAULT_PATH = EXTRACT_PATH;
         bool IsValidLicense = false;
         int NBPOSLICENSE = 0;
         System.Drawing.Font defaultFont = new System.Drawing.Font("Segoe UI", 9);

@@ -12,6 +12,7 @@ namespace FendeZo.Tests
     {
         const int License = 910001;
         const int UnknownLicense = 910002;
+        const int OtherLicense = 910005;
 
         [Fact]
         public void Start_OpensTheWindowWithTheDefaultPathAndAnEmptyGrid()
@@ -152,8 +153,10 @@ namespace FendeZo.Tests
                 using (VeloceFolder folder = VeloceFolder.Sample(License))
                     ZipFile.CreateFromDirectory(folder.Path, zip);
 
-                using (Window window = new Window())
+                using (VeloceFolder read = new VeloceFolder("Chez Autre", "3 Rue du Port", OtherLicense))
+                using (Window window = Window.Reading(read, OtherLicense))
                 {
+                    byte[] readLicense = File.ReadAllBytes(read.Path + "file106.dat");
                     window.Find<RadioButton>("radioCloudBackup").Checked = true;
                     window.Find<TextBox>("txtPath").Text = Path.Combine(work.Path, "missing.zip");
                     window.Click("btnUnzipBackup");
@@ -162,7 +165,7 @@ namespace FendeZo.Tests
                     window.Dialogs.Clear();
                     window.Find<TextBox>("txtPath").Text = zip;
                     window.Find<TextBox>("txtLic").Text = License.ToString();
-                    window.Click("btnUnzipBackup", () => window.Find<GroupBox>("groupModules").Enabled);
+                    window.Click("btnUnzipBackup", () => window.Rows().Any(r => r[1] == "Popups" && r[2] == "3"));
 
                     Assert.Empty(window.Dialogs);
                     Assert.Equal(100, window.Find<ProgressBar>("progressUnzip").Value);
@@ -170,6 +173,7 @@ namespace FendeZo.Tests
                     Assert.Equal(new[] { "Point Of Sales Control", "Popups", "3", "60", "Used" }, window.Row("Point Of Sales Control", "Popups"));
                     Assert.Equal("Moneris Canada VelPAY", window.Row("EFT - Configuration", "EFT Protocol")[2]);
                     Assert.Equal("Disabled On License", window.Row("Hotel Interface", "Status")[2]);
+                    Assert.Equal(readLicense, File.ReadAllBytes(read.Path + "file106.dat"));
                 }
             }
         }
