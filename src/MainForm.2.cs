@@ -76,7 +76,7 @@ namespace FendeZo
             int nPopupAutoCompleteOnMax = 0;
             string val = "";
 
-            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fr.Read(buf, 0, 14347) > 0)
                 {
@@ -267,7 +267,7 @@ namespace FendeZo
                 dgvConfig.Rows.Add("System Config - Configuration", "Enter = TAB in Backoffice Editor", val, "", hyvnot);
                 
                 val = nPriceLevels == 0 ? "Disabled" : "Enabled";
-                hyvnot = nPriceLevels != 0 ? Used : NotUsed;
+                hyvnot = nPriceLevels != 1 ? Used : NotUsed;
                 dgvConfig.Rows.Add("System Config - Configuration", "Number of Price Levels", nPriceLevels, "", hyvnot);
                 
                 val = divisionSortType == "Disabled" ? "Disabled" : "Enabled";
@@ -339,7 +339,7 @@ namespace FendeZo
                     hyvnot = (nByPassItemService == 1 || nByPassItemService == 3) ? Used : NotUsed;
                     if (nByPassItemService == 1)
                         val = "Enabled";
-                    if (nByPassItemService == 2)
+                    if (nByPassItemService != 1 && nByPassItemService != 3)
                         val = "Disabled";
                     if (nByPassItemService == 3)
                         val = "Enabled - One Item At The Time";
@@ -356,7 +356,7 @@ namespace FendeZo
                 dgvConfig.Rows.Add("System Config - Services", "Return to First Customer After Service Change", val, "", hyvnot);
 
                 val = nCommonChasier == 0 ? "Disabled" : "Enabled";
-                hyvnot = nCommonChasier != 1 ? Used : NotUsed;
+                hyvnot = nCommonChasier != 0 ? Used : NotUsed;
                 if (nCommonChasier == 1 || nCommonChasier == 0)
                     dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val, "", hyvnot);
                 if (nCommonChasier == 2)
@@ -421,7 +421,7 @@ namespace FendeZo
 
             int nCounter = 0;
 
-            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fr.Read(buf, 0, 25) > 0)
                 {
@@ -444,7 +444,7 @@ namespace FendeZo
             string fileName = DEFAULT_PATH + "file119.dat";
             byte[] buf = new byte[205];
             int nCounter = 0;
-            using (FileStream fr = new FileStream(fileName, FileMode.Open))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fr.Read(buf, 0, 205) > 0)
                 {

@@ -82,7 +82,7 @@ namespace FendeZo
             int fullPosCount = 0;
             int limitedPayAtTableCount = 0;
             int limitedPayAtDoorCount = 0;
-            using (FileStream file = new FileStream(fileName, FileMode.Open))
+            using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (file.Read(buffer, 0, 9435) > 0)
                 {
@@ -1277,18 +1277,18 @@ namespace FendeZo
                     var tempDescr = stringTemp1;
                     if (tempDescr.IndexOf("pax", StringComparison.OrdinalIgnoreCase) >= 0 || !(tempDescr.IndexOf("a920", StringComparison.OrdinalIgnoreCase) < 0))
                     {
-                        if ((g_limitationPayAtDoor != 0 && workstationType == 6) || workstationType == 7)
+                        if (g_limitationPayAtDoor != 0 && (workstationType == 6 || workstationType == 7))
                             limitedPayAtDoorCount++;
-                        else if ((g_limitationPayAtTable != 0 && workstationType == 6) || workstationType == 7)
+                        else if (g_limitationPayAtTable != 0 && (workstationType == 6 || workstationType == 7))
                             limitedPayAtTableCount++;
                         else if (workstationType == 6 || workstationType == 7)
                             fullPosCount++;
                     }
                     else
                     {
-                        if ((g_limitationPayAtDoor != 0 && workstationType == 6) || workstationType == 7)
+                        if (g_limitationPayAtDoor != 0 && (workstationType == 6 || workstationType == 7))
                             limitedPayAtDoorCount++;
-                        if ((g_limitationPayAtTable != 0 && workstationType == 6) || workstationType == 7)
+                        else if (g_limitationPayAtTable != 0 && (workstationType == 6 || workstationType == 7))
                             limitedPayAtTableCount++;
                     }
 

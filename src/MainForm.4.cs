@@ -47,7 +47,7 @@ namespace FendeZo
                 string sDriverCloseMethod = "";
                 string sConfigState = "";
                 string sConfigExcel = "";
-                using (FileStream fs = new FileStream(file, FileMode.Open))
+                using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     while (fs.Read(buffer, 0, 341) > 0)
                     {
@@ -526,7 +526,7 @@ namespace FendeZo
 
                 string sEndOfShift = "";
 
-                using (FileStream fs = new FileStream(file, FileMode.Open))
+                using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     while (fs.Read(buffer, 0, 243) > 0)
                     {
@@ -659,6 +659,7 @@ namespace FendeZo
                         });
 
                         // End of Shift During EOD (Byte 58)
+                        sConfigExcel = (nEndOfShift != 0) ? Used : NotUsed;
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "End of shift during EOD",
@@ -707,7 +708,7 @@ namespace FendeZo
             // init variable
             int nTotalRepas = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open))
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fs.Read(buffer, 0, 221) > 0)
                 {
@@ -744,7 +745,7 @@ namespace FendeZo
             // init variable
             int nTotalPauses = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open))
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fs.Read(buffer, 0, 177) > 0)
                 {
@@ -781,7 +782,7 @@ namespace FendeZo
             // init variable
             int nTotalCedule = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open))
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fs.Read(buffer, 0, 13596) > 0)
                 {
@@ -818,7 +819,7 @@ namespace FendeZo
             // init variable
             var nTotalShift = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open))
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fs.Read(buffer, 0, 335) > 0)
                 {
@@ -855,7 +856,7 @@ namespace FendeZo
             // init variable
             var nTotalDepartement = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open))
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 while (fs.Read(buffer, 0, 1025) > 0)
                 {
@@ -898,7 +899,7 @@ namespace FendeZo
                 int nAskFolio = 0;
                 int nAskCustomer = 0;
 
-                using (var fs = new FileStream(file, FileMode.Open))
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     while (fs.Read(buffer, 0, 124) > 0)
                     {

@@ -59,7 +59,7 @@ namespace FendeZo.Tests
                 Assert.Equal(new[] { "Item Used", "Deleted", "Item Not Used" }, window.Rows("dgvBaseItem").Select(r => r[19]));
                 Assert.Equal(Color.LightCoral, items.Rows[1].DefaultCellStyle.BackColor);
                 Assert.True(items.Rows[0].DefaultCellStyle.BackColor.IsEmpty);
-                Assert.Equal("Configuration Summary - 4 item(s)", window.Find<Label>("lblConfigurationSummary").Text);
+                Assert.Equal("Configuration Summary - 3 item(s)", window.Find<Label>("lblConfigurationSummary").Text);
 
                 window.Find<CheckBox>("checkNoColor").Checked = true;
                 window.Click("btnReadBaseItem");
@@ -124,6 +124,12 @@ namespace FendeZo.Tests
                 Assert.StartsWith("#,Description,Second Description,", items[3]);
                 Assert.StartsWith("1,Poutine,", items[4]);
                 Assert.Equal(7, items.Length);
+            }
+            using (VeloceFolder folder = new VeloceFolder("Bar 5/5", "1 Rue du Port", License))
+            using (Window window = Window.Reading(folder, License))
+            {
+                Assert.Null(Record.Exception(() => window.Click("btnExport")));
+                Assert.Equal(new[] { "Error" }, window.Dialogs);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace FendeZo.Tests
                 Assert.EndsWith(" v1.0.9", window.Form.Text);
                 Assert.Equal(@"C:\LanvaliaMevWeb\", window.Find<TextBox>("txtPath").Text);
                 Assert.Empty(window.Rows());
-                Assert.Equal("Configuration Summary - 1 config(s)", window.Find<Label>("lblConfigurationSummary").Text);
+                Assert.Equal("Configuration Summary - 0 config(s)", window.Find<Label>("lblConfigurationSummary").Text);
                 Assert.False(window.Find<GroupBox>("groupModules").Enabled);
             }
         }
@@ -42,6 +42,8 @@ namespace FendeZo.Tests
                 Assert.Equal(new[] { "Point Of Sales Control", "Popups", "3", "60", "Used" }, window.Row("Point Of Sales Control", "Popups"));
                 Assert.Equal("2", window.Row("Point Of Sales Control", "Employees")[2]);
                 Assert.Equal("Enabled", window.Row("System Config - Services", "Use Services")[2]);
+                Assert.Equal(new[] { "System Config - Readings", "Common Reading Mode", "Disabled", "", "Not Used" }, window.Row("System Config - Readings", "Common Reading Mode"));
+                Assert.Equal(new[] { "Point Of Sales Control", "Taxes", "0", "5", "Not Used" }, window.Row("Point Of Sales Control", "Taxes"));
                 Assert.Equal("PAX A920 Terrasse", window.Row("Workstation #1", "Description")[2]);
                 Assert.Equal("Comptoir", window.Row("Workstation #2", "Description")[2]);
                 DataGridViewRow description = window.Find<DataGridView>("dgvConfig").Rows.Cast<DataGridViewRow>()
@@ -56,12 +58,12 @@ namespace FendeZo.Tests
                 Assert.Equal("Disabled On License", window.Row("WebConnect Planner", "Status")[2]);
 
                 int rows = window.Rows().Count;
-                Assert.Equal($"Configuration Summary - {rows + 1} config(s)", window.Find<Label>("lblConfigurationSummary").Text);
+                Assert.Equal($"Configuration Summary - {rows} config(s)", window.Find<Label>("lblConfigurationSummary").Text);
             }
         }
 
         [Fact]
-        public void Read_UnknownLicenseWarnsAndShowsNoModule_NoLicenseManagerSkipsTheLookup()
+        public void Read_UnknownLicenseWarnsAndShowsNoModule_NoLicenseManagerSkipsTheLookup_KeyIsReadBeforeIt()
         {
             LicenseDb.Remove(UnknownLicense);
             using (VeloceFolder folder = VeloceFolder.Sample(UnknownLicense))
@@ -82,6 +84,16 @@ namespace FendeZo.Tests
                     Assert.Empty(window.Dialogs);
                     Assert.Contains(window.Rows(), r => r[0] == "Point Of Sales Control");
                 }
+            }
+            LicenseDb.Set(License, LicenseDb.SampleModules);
+            using (VeloceFolder unnamed = VeloceFolder.Sample(License))
+            using (Window window = new Window())
+            {
+                File.Delete(unnamed.Path + "addid.dat");
+                window.Read(unnamed.Path);
+
+                Assert.Empty(window.Dialogs);
+                Assert.Equal("Dispatch", window.Row("Delivery", "Mode")[2]);
             }
         }
 

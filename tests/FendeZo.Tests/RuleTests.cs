@@ -55,16 +55,36 @@ namespace FendeZo.Tests
                     .Add("file12.dat", 9435, (550, "pax terrasse"), (549, 6), (477, 64))
                     .Add("file12.dat", 9435, (550, "Pax Salle"), (549, 6))
                     .Add("file12.dat", 9435, (550, "Pax Bureau"), (549, 0))
-                    .Add("file12.dat", 9435, (549, 6));
+                    .Add("file12.dat", 9435, (549, 6))
+                    .Add("file12.dat", 9435, (550, "Bar"), (549, 7))
+                    .Add("file12.dat", 9435, (550, "Caisse"), (549, 6), (477, 96));
                 window.Click("btnReadCaisse");
 
-                Assert.Equal(new[] { "2", "1", "1", "4" }, new[]
+                Assert.Equal(new[] { "2", "1", "2", "5" }, new[]
                 {
                     "Number of PAX Limited Pay At The Door", "Number of PAX Limited Pay At The Table",
                     "Number of PAX Full Workstation Terminal", "Number of PAX Terminal",
                 }.Select(name => window.Row("*PAX Terminal", name)[2]));
                 Assert.Equal("Workstation#6*", window.Row("Workstation #6", "Description")[2]);
                 Assert.Equal("Modern App Bar Console", window.Row("Workstation #2", "Workstation Type")[2]);
+            }
+        }
+
+        [Fact]
+        public void Corporate_SendDataHasItsOwnByte()
+        {
+            LicenseDb.Set(License, "InterfaceCorporateHoState");
+            using (VeloceFolder folder = VeloceFolder.Sample(License))
+            using (Window window = new Window())
+            {
+                window.Read(folder.Path);
+                foreach (var (duplicatePlu, sendData) in new[] { (1, 0), (0, 1) })
+                {
+                    folder.Rewrite("file156.dat", 12402, (2401, duplicatePlu), (2635, sendData));
+                    window.Click("btnReadCorporate");
+                    Assert.Equal(duplicatePlu == 1 ? "Enabled" : "Disabled", window.Row("Corporate", "Verify PLU duplication into programming")[2]);
+                    Assert.Equal(sendData == 1 ? "Enabled" : "Disabled", window.Row("Corporate", "Send Data")[2]);
+                }
             }
         }
     }
