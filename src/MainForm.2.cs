@@ -76,7 +76,7 @@ namespace FendeZo
             int nPopupAutoCompleteOnMax = 0;
             string val = "";
 
-            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
                 while (fr.Read(buf, 0, 14347) > 0)
                 {
@@ -421,7 +421,7 @@ namespace FendeZo
 
             int nCounter = 0;
 
-            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
                 while (fr.Read(buf, 0, 25) > 0)
                 {
@@ -444,7 +444,7 @@ namespace FendeZo
             string fileName = DEFAULT_PATH + "file119.dat";
             byte[] buf = new byte[205];
             int nCounter = 0;
-            using (FileStream fr = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
                 while (fr.Read(buf, 0, 205) > 0)
                 {

@@ -82,7 +82,7 @@ namespace FendeZo
             int fullPosCount = 0;
             int limitedPayAtTableCount = 0;
             int limitedPayAtDoorCount = 0;
-            using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream file = new FileStream(fileName, FileMode.Open))
             {
                 while (file.Read(buffer, 0, 9435) > 0)
                 {

@@ -47,7 +47,7 @@ namespace FendeZo
                 string sDriverCloseMethod = "";
                 string sConfigState = "";
                 string sConfigExcel = "";
-                using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fs = new FileStream(file, FileMode.Open))
                 {
                     while (fs.Read(buffer, 0, 341) > 0)
                     {
@@ -526,7 +526,7 @@ namespace FendeZo
 
                 string sEndOfShift = "";
 
-                using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fs = new FileStream(file, FileMode.Open))
                 {
                     while (fs.Read(buffer, 0, 243) > 0)
                     {
@@ -708,7 +708,7 @@ namespace FendeZo
             // init variable
             int nTotalRepas = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, 221) > 0)
                 {
@@ -745,7 +745,7 @@ namespace FendeZo
             // init variable
             int nTotalPauses = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, 177) > 0)
                 {
@@ -782,7 +782,7 @@ namespace FendeZo
             // init variable
             int nTotalCedule = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, 13596) > 0)
                 {
@@ -819,7 +819,7 @@ namespace FendeZo
             // init variable
             var nTotalShift = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, 335) > 0)
                 {
@@ -856,7 +856,7 @@ namespace FendeZo
             // init variable
             var nTotalDepartement = 0;
             string sConfigExcel;
-            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, 1025) > 0)
                 {
@@ -899,7 +899,7 @@ namespace FendeZo
                 int nAskFolio = 0;
                 int nAskCustomer = 0;
 
-                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var fs = new FileStream(file, FileMode.Open))
                 {
                     while (fs.Read(buffer, 0, 124) > 0)
                     {

@@ -25,7 +25,7 @@ namespace FendeZo
 
 				Structs.EFTCONF eftconf = new Structs.EFTCONF();
 				
-				using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
 					while (fs.Read(buffer, 0, 2362) > 0)
 					{
@@ -278,7 +278,7 @@ namespace FendeZo
 
 				int options, options2;
 
-				using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
 					string used = "";
 					
@@ -372,7 +372,7 @@ namespace FendeZo
 			string Status = "";
 
 			int index = 1;
-			using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
 				while (fs.Read(buffer, 0, 1151) > 0)
 				{
@@ -532,7 +532,7 @@ namespace FendeZo
 				string lbl = "";
 				string used = "";
 
-				using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
 					while (fs.Read(buffer, 0, 1456) > 0)
 					{
@@ -619,7 +619,7 @@ namespace FendeZo
 				byte[] buffer = new byte[147];
 
 				int count = 0;
-				using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
 					while (fs.Read(buffer, 0, 147) > 0)
 					{
@@ -661,7 +661,7 @@ namespace FendeZo
 			byte[] buffer = new byte[415];
 
 			int count = 0;
-			using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
 				while (fs.Read(buffer, 0, 415) > 0)
 				{
@@ -687,7 +687,7 @@ namespace FendeZo
 			byte[] buffer = new byte[1711];
 
 			int count = 0;
-			using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
 				while (fs.Read(buffer, 0, 1711) > 0)
 				{
@@ -713,7 +713,7 @@ namespace FendeZo
 			byte[] buffer = new byte[10010];
 
 			int count = 0;
-			using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
 				while (fs.Read(buffer, 0, 10010) > 0)
 				{
@@ -739,7 +739,7 @@ namespace FendeZo
 			byte[] buffer = new byte[609];
 
 			int count = 0;
-			using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
 				while (fs.Read(buffer, 0, 609) > 0)
 				{
@@ -767,7 +767,7 @@ namespace FendeZo
 				byte[] buffer = new byte[18];
 
 				int count = 0;
-				using (FileStream fs = new FileStream(szPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
 					while (fs.Read(buffer, 0, 18) > 0)
 					{

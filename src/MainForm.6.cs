@@ -29,7 +29,7 @@ namespace FendeZo
                 string Chambrepath = DEFAULT_PATH + "file819.dat";
                 byte[] data = new byte[1190];
                 int RoomCounter = 0;
-                using (FileStream fStream = new FileStream(Chambrepath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fStream = new FileStream(Chambrepath, FileMode.Open))
                 {
                     while (fStream.Read(data, 0, 1190) > 0)
                     {
@@ -56,7 +56,7 @@ namespace FendeZo
             string PayModePath = DEFAULT_PATH + "file4.dat";
             byte[] data = new byte[415];
             int PaymodeCounter = 0;
-            using (FileStream fStream = new FileStream(PayModePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(PayModePath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 415) > 0)
                 {
@@ -78,7 +78,7 @@ namespace FendeZo
             string THPath = DEFAULT_PATH + "file123.dat";
             byte[] data = new byte[98];
             int THcounter = 0;
-            using (FileStream fStream = new FileStream(THPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(THPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 98) > 0)
                 {
@@ -100,7 +100,7 @@ namespace FendeZo
             string COUPONPath = DEFAULT_PATH + "escdet.dat";
             byte[] data = new byte[350];
             int couponEscomptecounter = 0;
-            using (FileStream fStream = new FileStream(COUPONPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(COUPONPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 350) > 0)
                 {
@@ -122,7 +122,7 @@ namespace FendeZo
             string ItemsInclusOldPath = DEFAULT_PATH + "file1500.dat";
             byte[] data = new byte[96];
             int itemsInclusOldCounter = 0;
-            using (FileStream fStream = new FileStream(ItemsInclusOldPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(ItemsInclusOldPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 96) > 0)
                 {
@@ -146,7 +146,7 @@ namespace FendeZo
             byte[] data = new byte[142];
 
             int salesItemProfileCounter = 0;
-            using (FileStream fStream = new FileStream(SalesItemPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(SalesItemPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 142) > 0)
                 {
@@ -170,7 +170,7 @@ namespace FendeZo
 
             byte[] data = new byte[468];
             int remarquequantiteCounter = 0;
-            using (FileStream fStream = new FileStream(RemarqueQuantityPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(RemarqueQuantityPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 468) > 0)
                 {
@@ -192,7 +192,7 @@ namespace FendeZo
             string CountersPath = DEFAULT_PATH + "file1700.dat";
             byte[] data = new byte[36];
             int compteurCounter = 0;
-            using (FileStream fStream = new FileStream(CountersPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(CountersPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 36) > 0)
                 {
@@ -214,7 +214,7 @@ namespace FendeZo
             string PopupPath = DEFAULT_PATH + "file1801.dat";
             byte[] data = new byte[1515];
             int popupCounter = 0;
-            using (FileStream fStream = new FileStream(PopupPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(PopupPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 1515) > 0)
                 {
@@ -236,7 +236,7 @@ namespace FendeZo
             string DiscPath = DEFAULT_PATH + "escompte.dat";
             byte[] data = new byte[83];
             int discountCounter = 0;
-            using (FileStream fStream = new FileStream(DiscPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(DiscPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 83) > 0)
                 {
@@ -259,7 +259,7 @@ namespace FendeZo
             {
                 string IdPath = Path.Combine(txtPath.Text, "addid.dat");
                 byte[] data = new byte[209];
-                using (FileStream fStream = new FileStream(IdPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fStream = new FileStream(IdPath, FileMode.Open))
                 {
 
                     while (fStream.Read(data, 0, 209) > 0)
@@ -292,7 +292,7 @@ namespace FendeZo
             string TaxBigDivPath = DEFAULT_PATH + "file1200.dat";
             byte[] data = new byte[110];
             int groupKeyCounter = 0;
-            using (FileStream fStream = new FileStream(TaxBigDivPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(TaxBigDivPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 110) > 0)
                 {
@@ -318,7 +318,7 @@ namespace FendeZo
             int taxGroupingCounter = 0;
             string status = "";
 
-            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 400) > 0)
                 {
@@ -353,7 +353,7 @@ namespace FendeZo
             byte[] data = new byte[525];
             int tax = 0;
 
-            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 525) > 0)
                 {
@@ -375,7 +375,7 @@ namespace FendeZo
             string bigDivisionPath = DEFAULT_PATH + "file1300.dat";
             byte[] data = new byte[63];
             int bigDivisionCounter = 0;
-            using (FileStream fStream = new FileStream(bigDivisionPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(bigDivisionPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 63) > 0)
                 {
@@ -399,7 +399,7 @@ namespace FendeZo
             byte[] data = new byte[3195];
 
             int modesCounter = 0;
-            using (FileStream fStream = new FileStream(ModePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(ModePath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 3195) > 0)
                 {
@@ -424,7 +424,7 @@ namespace FendeZo
             byte[] data = new byte[4496];
 
             int shortcutCounter = 0;
-            using (FileStream fStream = new FileStream(ShortcutsPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(ShortcutsPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 4496) > 0)
                 {
@@ -447,7 +447,7 @@ namespace FendeZo
             string LogPrintPath = DEFAULT_PATH + "file15.dat";
             byte[] data = new byte[1016];
             int logicalPrinterCounter = 0;
-            using (FileStream fStream = new FileStream(LogPrintPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(LogPrintPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 1016) > 0)
                 {
@@ -469,7 +469,7 @@ namespace FendeZo
             string DivPath = DEFAULT_PATH + "file1100.dat";
             byte[] data = new byte[552];
             int divisionCounter = 0;
-            using (FileStream fStream = new FileStream(DivPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(DivPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 552) > 0)
                 {
@@ -493,7 +493,7 @@ namespace FendeZo
             byte[] data = new byte[287];
 
             int mixnCounter = 0;
-            using (FileStream fStream = new FileStream(MixNmatchPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(MixNmatchPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 287) > 0)
                 {
@@ -518,7 +518,7 @@ namespace FendeZo
             int serialNumberCounter = 0;
             int SoldCounter = 0;
 
-            using (FileStream fStream = new FileStream(SerialNumberPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(SerialNumberPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 101) > 0)
                 {
@@ -545,7 +545,7 @@ namespace FendeZo
             byte[] data = new byte[44];
 
             int countDownCounter = 0;
-            using (FileStream fStream = new FileStream(CountDownPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream fStream = new FileStream(CountDownPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, 44) > 0)
                 {

@@ -371,7 +371,7 @@ namespace FendeZo
 
                 int AutomaticTransfer = 0, SettingMandatoryPlu = 0, VerifyDuplicatePlu = 0, DataTransmit = 0, FtpPasvMode = 0;
 
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 12412) > 0)
                     {
@@ -433,7 +433,7 @@ namespace FendeZo
                 string state = "";
 
                 int AutomaticTransfer = 0, CheckCompaction = 0, SettingMandatoryPlu = 0, VerifyDuplicatePlu = 0, FtpPasvMode = 0, SendData = 0, LocalItemRange = 0;
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 12402) > 0)
                     {
@@ -521,7 +521,7 @@ namespace FendeZo
 
                 string IpAddresss = "";
 
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 10007) > 0)
                     {
@@ -667,7 +667,7 @@ namespace FendeZo
 
                 string UnitRequired = "";
 
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 2286) > 0)
                     {
@@ -782,7 +782,7 @@ namespace FendeZo
 
                 int ticketLength = 0, ticketWidth = 0, ticketSeparation = 0, ticketStartX = 0, ticketStartY = 0;
 
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 2225) > 0)
                     {
@@ -901,7 +901,7 @@ namespace FendeZo
                 int count = 0;
 
                 #region - Reading from file and displaying configurations -
-                using (FileStream fRead = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, 248) > 0)
                     {
