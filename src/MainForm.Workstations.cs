@@ -90,7 +90,7 @@ namespace FendeZo
                     Structs.CAISSE tbCaisses = new Structs.CAISSE();
 
                     #region Workstation's description
-                    tbCaisses.Description = VeloceBuffer.ReadString(buffer, Offsets._550, Offsets._574);
+                    tbCaisses.Description = VeloceBuffer.ReadString(buffer, 550, 574);
                     stringTemp1 = tbCaisses.Description;
                     if (String.IsNullOrEmpty(stringTemp1))
                         stringTemp1 = String.Format("Workstation#{0}*", i + 1);
@@ -102,7 +102,7 @@ namespace FendeZo
                         Color.LightYellow);
                     #endregion
 
-                    tbCaisses.Type = buffer[Offsets._549];
+                    tbCaisses.Type = buffer[549];
                     workstationType = tbCaisses.Type;
                     strUsed = "Used";
                     switch (tbCaisses.Type)
@@ -146,12 +146,12 @@ namespace FendeZo
 
                     #region Coupon's printer
                     #region Connection
-                    tbCaisses.CouponPrinter = buffer[Offsets._467];
+                    tbCaisses.CouponPrinter = buffer[467];
 
                     n1 = tbCaisses.CouponPrinter;
                     if (n1 != 0)
                     {
-                        tbCaisses.CouponConnection = buffer[Offsets._453];
+                        tbCaisses.CouponConnection = buffer[453];
                         attype = tbCaisses.CouponConnection;
                         switch (tbCaisses.CouponConnection)
                         {
@@ -255,12 +255,12 @@ namespace FendeZo
 
                     #region Order
                     #region Connection
-                    tbCaisses.OrderPrinter = buffer[Offsets._468];
+                    tbCaisses.OrderPrinter = buffer[468];
 
                     n = tbCaisses.OrderPrinter;
                     if (n != 0)
                     {
-                        tbCaisses.OrderConnection = buffer[Offsets._466];
+                        tbCaisses.OrderConnection = buffer[466];
                         n1 = tbCaisses.OrderConnection;
                         switch (tbCaisses.OrderConnection)
                         {
@@ -367,7 +367,7 @@ namespace FendeZo
 
 
                     #region General #1
-                    byte g_mGeneral01ByteValue = buffer[Offsets._450];
+                    byte g_mGeneral01ByteValue = buffer[450];
 
                     #region Delivery (Station/Live/Phone Menu)
                     g_delivery = g_mGeneral01ByteValue & 2;
@@ -455,7 +455,7 @@ namespace FendeZo
                     #endregion
 
                     #region Floorplan
-                    tbCaisses.UseFloorplan = buffer[Offsets._469];
+                    tbCaisses.UseFloorplan = buffer[469];
                     g_floor = tbCaisses.UseFloorplan;
 
                     strValue = (g_floor == 0 ? "Disabled" : "Enabled");
@@ -486,7 +486,7 @@ namespace FendeZo
                     #endregion
 
                     #region Mandatory tip
-                    tbCaisses.MandatoryTip = buffer[Offsets._471];
+                    tbCaisses.MandatoryTip = buffer[471];
                     g_mGeneral01Value = tbCaisses.MandatoryTip;
 
                     strValue = (g_mGeneral01Value == 0 ? "Disabled" : "Enabled");
@@ -502,7 +502,7 @@ namespace FendeZo
                     #endregion
 
                     #region Screen color
-                    tbCaisses.ScreenColor = buffer[Offsets._483];
+                    tbCaisses.ScreenColor = buffer[483];
 
                     e = tbCaisses.ScreenColor;
                     switch (tbCaisses.ScreenColor)
@@ -611,7 +611,7 @@ namespace FendeZo
 
                     #region Scale (balance)
 
-                    tbCaisses.Balance = buffer[Offsets._491];
+                    tbCaisses.Balance = buffer[491];
                     f = tbCaisses.Balance;
 
                     strValue = (f == 0 ? "Disabled" : "Enabled");
@@ -627,7 +627,7 @@ namespace FendeZo
 
                     if (tbCaisses.Balance > 0)
                     {
-                        tbCaisses.BalanceType = buffer[Offsets._492];
+                        tbCaisses.BalanceType = buffer[492];
                         v = tbCaisses.BalanceType;
                         switch (tbCaisses.BalanceType)
                         {
@@ -675,8 +675,8 @@ namespace FendeZo
                     #endregion
 
                     #region Scanner
-                    tbCaisses.Scanner = buffer[Offsets._504];
-                    tbCaisses.ScannerConnection = buffer[Offsets._505];
+                    tbCaisses.Scanner = buffer[504];
+                    tbCaisses.ScannerConnection = buffer[505];
 
                     t = tbCaisses.ScannerConnection;
                     g_3 = tbCaisses.Scanner;
@@ -688,7 +688,7 @@ namespace FendeZo
                         stringTemp3 = "COM";
                     if (tbCaisses.Scanner > 0)
                     {
-                        tbCaisses.ScannerType = buffer[Offsets._504];
+                        tbCaisses.ScannerType = buffer[504];
                         b = tbCaisses.ScannerType;
                         switch (tbCaisses.ScannerType)
                         {
@@ -759,7 +759,7 @@ namespace FendeZo
                     #region Modules
 
                     #region General #5
-                    byte AdditionalStyleMaskByte = buffer[Offsets._477];
+                    byte AdditionalStyleMaskByte = buffer[477];
 
                     #region Always print unit price
                     s = AdditionalStyleMaskByte & 1;
@@ -848,7 +848,7 @@ namespace FendeZo
                     #region EFT PosPad
 
                     #region Connection type
-                    tbCaisses.PosPad = buffer[Offsets._527];
+                    tbCaisses.PosPad = buffer[527];
 
                     at = tbCaisses.PosPad;
                     strUsed = tbCaisses.PosPad > 0 ? Used : NotUsed;
@@ -912,7 +912,7 @@ namespace FendeZo
                     #endregion
 
                     #region Type
-                    tbCaisses.PosPadType = buffer[Offsets._2074];
+                    tbCaisses.PosPadType = buffer[2074];
 
                     o = tbCaisses.PosPadType;
                     switch (tbCaisses.PosPadType)
@@ -948,14 +948,14 @@ namespace FendeZo
 
 
                     #region Pole display
-                    tbCaisses.PoleDisplay = buffer[Offsets._478];
+                    tbCaisses.PoleDisplay = buffer[478];
 
                     u = tbCaisses.PoleDisplay;
                     strUsed = (tbCaisses.PoleDisplay > 0 ? Used : NotUsed);
                     strValue = (u == 0 ? "Disabled" : "Enabled");
                     if (tbCaisses.PoleDisplay > 0)
                     {
-                        tbCaisses.PoleDisplayPort = buffer[Offsets._479];
+                        tbCaisses.PoleDisplayPort = buffer[479];
                         t1 = tbCaisses.PoleDisplayPort;
                         dgvConfig.Rows.Add(new object[]
                         {
@@ -966,7 +966,7 @@ namespace FendeZo
                             strUsed
                         });
 
-                        tbCaisses.PoleDisplayPortSpeed = buffer[Offsets._480];
+                        tbCaisses.PoleDisplayPortSpeed = buffer[480];
                         t1 = tbCaisses.PoleDisplayPortSpeed;
                         switch (tbCaisses.PoleDisplayPortSpeed)
                         {
@@ -1092,12 +1092,12 @@ namespace FendeZo
                     #endregion
 
                     #region Ticket printer
-                    tbCaisses.TicketPrinter = buffer[Offsets._524];
+                    tbCaisses.TicketPrinter = buffer[524];
 
                     attype = tbCaisses.TicketPrinter;
                     strUsed = (tbCaisses.TicketPrinter > 0 ? Used : NotUsed);
                     strValue = (attype == 0 ? "Disabled" : "Enabled");
-                    tbCaisses.TicketPrinterType = buffer[Offsets._546];
+                    tbCaisses.TicketPrinterType = buffer[546];
                     atuseai = tbCaisses.TicketPrinterType;
                     if (attype > 0)
                     {
@@ -1205,7 +1205,7 @@ namespace FendeZo
                     #endregion
 
                     #region Postal printer
-                    tbCaisses.PostalPrinter = buffer[Offsets._525];
+                    tbCaisses.PostalPrinter = buffer[525];
 
                     atuseap = tbCaisses.PostalPrinter;
                     strUsed = tbCaisses.PostalPrinter > 0 ? Used : NotUsed;
@@ -1296,7 +1296,7 @@ namespace FendeZo
 
 
                     #region Modules Log Report
-                    byte ci = buffer[Offsets._530];
+                    byte ci = buffer[530];
                     n2 = ci & 1;
                     strValue = n2 != 0 ? "Disabled" : "Enabled";
                     strUsed = n2 == 0 ? Used : NotUsed;
@@ -1332,7 +1332,7 @@ namespace FendeZo
                     });
 
                     //Screen saver delay
-                    tbCaisses.ScreenSaverDelay = buffer[Offsets._454];
+                    tbCaisses.ScreenSaverDelay = buffer[454];
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -1343,7 +1343,7 @@ namespace FendeZo
                     });
 
                     //Screen saver duration
-                    tbCaisses.ScreenSaverDuration = buffer[Offsets._455];
+                    tbCaisses.ScreenSaverDuration = buffer[455];
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -1354,7 +1354,7 @@ namespace FendeZo
                     });
 
                     #region Separate Clients Orders (Kitchen)
-                    tbCaisses.ClientSeparationKitchen = buffer[Offsets._459];
+                    tbCaisses.ClientSeparationKitchen = buffer[459];
                     n3 = tbCaisses.ClientSeparationKitchen;
                     strUsed = n3 != 0 ? Used : NotUsed;
                     switch (tbCaisses.ClientSeparationKitchen)
