@@ -15,7 +15,7 @@ namespace FendeZo
             if (this.InterfaceDeliveryState == 1)
             {
                 String file = this.DEFAULT_PATH + "livrn.dat";
-                byte[] buffer = new byte[341];
+                byte[] buffer = new byte[Structs.DELIVERYCONF_STRUCT_FILE];
 
                 // init variable
                 int nZonage = 0;
@@ -49,7 +49,7 @@ namespace FendeZo
                 string sConfigExcel = "";
                 using (FileStream fs = new FileStream(file, FileMode.Open))
                 {
-                    while (fs.Read(buffer, 0, 341) > 0)
+                    while (fs.Read(buffer, 0, Structs.DELIVERYCONF_STRUCT_FILE) > 0)
                     {
                         var delivery = new Structs.DELIVERY();
 
@@ -512,7 +512,7 @@ namespace FendeZo
             if (InterfaceHorodateurState == 1)
             {
                 String file = DEFAULT_PATH + "horocfg.dat";
-                byte[] buffer = new byte[243];
+                byte[] buffer = new byte[Structs.HORODATEURCONF_STRUCT_SIZE];
 
                 // init variable
                 int nEnable = 0;
@@ -528,7 +528,7 @@ namespace FendeZo
 
                 using (FileStream fs = new FileStream(file, FileMode.Open))
                 {
-                    while (fs.Read(buffer, 0, 243) > 0)
+                    while (fs.Read(buffer, 0, Structs.HORODATEURCONF_STRUCT_SIZE) > 0)
                     {
                         var hor = new Structs.HORODATEUR();
 
@@ -703,14 +703,14 @@ namespace FendeZo
         {
             // Read file file161.dat
             String file = this.DEFAULT_PATH + "file161.dat";
-            byte[] buffer = new byte[221];
+            byte[] buffer = new byte[Structs.REPASHORODATEUR_STRUCT_FILE];
             
             // init variable
             int nTotalRepas = 0;
             string sConfigExcel;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                while (fs.Read(buffer, 0, 221) > 0)
+                while (fs.Read(buffer, 0, Structs.REPASHORODATEUR_STRUCT_FILE) > 0)
                 {
                     // Repas  (Byte 1 to 25)
                     var stru = new Structs.HORODATEUR
@@ -740,14 +740,14 @@ namespace FendeZo
         {
             // Read file file162.dat
             String file = this.DEFAULT_PATH + "file162.dat";
-            byte[] buffer = new byte[177];
+            byte[] buffer = new byte[Structs.PAUSEHORODATEUR_STRUCT_FILE];
             
             // init variable
             int nTotalPauses = 0;
             string sConfigExcel;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                while (fs.Read(buffer, 0, 177) > 0)
+                while (fs.Read(buffer, 0, Structs.PAUSEHORODATEUR_STRUCT_FILE) > 0)
                 {
                     // Pause  (Byte 1 to 25)
                     var stru = new Structs.HORODATEUR
@@ -777,14 +777,14 @@ namespace FendeZo
         {
             // Read file file163.dat
             String file = this.DEFAULT_PATH + "file163.dat";
-            byte[] buffer = new byte[13596];
+            byte[] buffer = new byte[Structs.CEDULEHORODATEUR_STRUCT_FILE];
             
             // init variable
             int nTotalCedule = 0;
             string sConfigExcel;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                while (fs.Read(buffer, 0, 13596) > 0)
+                while (fs.Read(buffer, 0, Structs.CEDULEHORODATEUR_STRUCT_FILE) > 0)
                 {
                     // JourDescriptions  (Byte 1 to 25)
                     var stru = new Structs.HORODATEUR
@@ -814,14 +814,14 @@ namespace FendeZo
         {
             // Read file file160.dat
             String file = this.DEFAULT_PATH + "file160.dat";
-            byte[] buffer = new byte[335];
+            byte[] buffer = new byte[Structs.SHIFTHORODATEUR_STRUCT_FILE];
             
             // init variable
             var nTotalShift = 0;
             string sConfigExcel;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                while (fs.Read(buffer, 0, 335) > 0)
+                while (fs.Read(buffer, 0, Structs.SHIFTHORODATEUR_STRUCT_FILE) > 0)
                 {
                     // DescriptionShift  (Byte 1 to 25)
                     var stru = new Structs.HORODATEUR
@@ -851,14 +851,14 @@ namespace FendeZo
         {
             // Read file file158.dat
             String file = this.DEFAULT_PATH + "file158.dat";
-            byte[] buffer = new byte[1025];
+            byte[] buffer = new byte[Structs.DEPARTEMENTHORODATEUR_STRUCT_SIZE];
 
             // init variable
             var nTotalDepartement = 0;
             string sConfigExcel;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
-                while (fs.Read(buffer, 0, 1025) > 0)
+                while (fs.Read(buffer, 0, Structs.DEPARTEMENTHORODATEUR_STRUCT_SIZE) > 0)
                 {
                     // DescriptionDepartment  (Byte 1 to 25)
                     var stru = new Structs.HORODATEUR
@@ -890,7 +890,7 @@ namespace FendeZo
             if (this.InterfaceHotelState == 1)
             {
                 String file = this.DEFAULT_PATH + "file73.dat";
-                byte[] buffer = new byte[124];
+                byte[] buffer = new byte[Structs.HOTELINTERFACECONF_STRUCT_SIZE];
 
                 // init variable
                 var sProtocol = "Inactive";
@@ -901,7 +901,7 @@ namespace FendeZo
 
                 using (var fs = new FileStream(file, FileMode.Open))
                 {
-                    while (fs.Read(buffer, 0, 124) > 0)
+                    while (fs.Read(buffer, 0, Structs.HOTELINTERFACECONF_STRUCT_SIZE) > 0)
                     {
                         var stru = new Structs.HOTELINTERFACE();
 

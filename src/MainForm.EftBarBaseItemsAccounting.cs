@@ -14,7 +14,7 @@ namespace FendeZo
 			{
 				string szPath = DEFAULT_PATH + "file65.dat";
 
-				byte[] buffer = new byte[2362];
+				byte[] buffer = new byte[Structs.EFTCONF_STRUCT_SIZE];
 
 				string szProtocol = "Inactive";
 				string szSCProtocolGIFT = "Inactive";
@@ -27,7 +27,7 @@ namespace FendeZo
 				
 				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
-					while (fs.Read(buffer, 0, 2362) > 0)
+					while (fs.Read(buffer, 0, Structs.EFTCONF_STRUCT_SIZE) > 0)
 					{
 						eftconf.Protocol					= buffer[00];
 						eftconf.PreAutTable					= buffer[01];
@@ -272,7 +272,7 @@ namespace FendeZo
 			{
 				string szPath = DEFAULT_PATH + "file43.dat";
 
-				byte[] buffer = new byte[71556];
+				byte[] buffer = new byte[Structs.BARINTERFACECONF_STRUCT_SIZE];
 
 				string szBarProtocol = "Inactive";
 
@@ -282,7 +282,7 @@ namespace FendeZo
 				{
 					string used = "";
 					
-					while (fs.Read(buffer, 0, 71556) > 0)
+					while (fs.Read(buffer, 0, Structs.BARINTERFACECONF_STRUCT_SIZE) > 0)
 					{
 						Structs.BARINTERFACECONF barinterface = new Structs.BARINTERFACECONF();
 
@@ -365,7 +365,7 @@ namespace FendeZo
 		{
 			string szPath = DEFAULT_PATH + "file1802.dat";
 
-			byte[] buffer = new byte[1151];
+			byte[] buffer = new byte[Structs.BASEITEM_STRUCT_SIZE];
 
 			string TypeDescription = "";
 			string Type = "";
@@ -374,7 +374,7 @@ namespace FendeZo
 			int index = 1;
 			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
-				while (fs.Read(buffer, 0, 1151) > 0)
+				while (fs.Read(buffer, 0, Structs.BASEITEM_STRUCT_SIZE) > 0)
 				{
 					Structs.BASEITEM item = new Structs.BASEITEM();
 
@@ -519,7 +519,7 @@ namespace FendeZo
 			{
 				string szPath = DEFAULT_PATH + "file39.dat";
 
-				byte[] buffer = new byte[1456];
+				byte[] buffer = new byte[Structs.COMPTECOMPTABLECONF_STRUCT_SIZE];
 
 				string szProtocol = "Inactive";
 				string szTransferProtocol = "";
@@ -534,7 +534,7 @@ namespace FendeZo
 
 				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
-					while (fs.Read(buffer, 0, 1456) > 0)
+					while (fs.Read(buffer, 0, Structs.COMPTECOMPTABLECONF_STRUCT_SIZE) > 0)
 					{
 						Structs.COMPTECOMPTABLE compte = new Structs.COMPTECOMPTABLE();
 
@@ -616,12 +616,12 @@ namespace FendeZo
 			{
 				string szPath = DEFAULT_PATH + "file40.dat";
 
-				byte[] buffer = new byte[147];
+				byte[] buffer = new byte[Structs.COMPTECOMPTABLE_STRUCT_SIZE];
 
 				int count = 0;
 				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
-					while (fs.Read(buffer, 0, 147) > 0)
+					while (fs.Read(buffer, 0, Structs.COMPTECOMPTABLE_STRUCT_SIZE) > 0)
 					{
 						Structs.COMPTECOMPTABLE compte = new Structs.COMPTECOMPTABLE();
 
@@ -658,12 +658,12 @@ namespace FendeZo
 		{
 			string szPath = DEFAULT_PATH + "file72.dat";
 
-			byte[] buffer = new byte[415];
+			byte[] buffer = new byte[Structs.CATEGORIEMEMBRE_STRUCT_SIZE];
 
 			int count = 0;
 			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
-				while (fs.Read(buffer, 0, 415) > 0)
+				while (fs.Read(buffer, 0, Structs.CATEGORIEMEMBRE_STRUCT_SIZE) > 0)
 				{
 					Structs.CATEGORIEMEMBRE categorie = new Structs.CATEGORIEMEMBRE();
 
@@ -684,12 +684,12 @@ namespace FendeZo
 		{
 			string szPath = DEFAULT_PATH + "file51.dat";
 
-			byte[] buffer = new byte[1711];
+			byte[] buffer = new byte[Structs.MEMBRE_STRUCT_SIZE];
 
 			int count = 0;
 			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
-				while (fs.Read(buffer, 0, 1711) > 0)
+				while (fs.Read(buffer, 0, Structs.MEMBRE_STRUCT_SIZE) > 0)
 				{
 					Structs.MEMBRE membre= new Structs.MEMBRE();
 
@@ -710,12 +710,12 @@ namespace FendeZo
 		{
 			string szPath = DEFAULT_PATH + "employesF.dat";
 
-			byte[] buffer = new byte[10010];
+			byte[] buffer = new byte[Structs.EMPLOYEFINGER_STRUCT_SIZE];
 
 			int count = 0;
 			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
-				while (fs.Read(buffer, 0, 10010) > 0)
+				while (fs.Read(buffer, 0, Structs.EMPLOYEFINGER_STRUCT_SIZE) > 0)
 				{
 					Structs.EMPLOYEFINGER Finger = new Structs.EMPLOYEFINGER();
 
@@ -736,12 +736,12 @@ namespace FendeZo
 		{
 			string szPath = DEFAULT_PATH + "employes.dat";
 
-			byte[] buffer = new byte[609];
+			byte[] buffer = new byte[Structs.EMPLOYE_STRUCT_SIZE];
 
 			int count = 0;
 			using (FileStream fs = new FileStream(szPath, FileMode.Open))
 			{
-				while (fs.Read(buffer, 0, 609) > 0)
+				while (fs.Read(buffer, 0, Structs.EMPLOYE_STRUCT_SIZE) > 0)
 				{
 					Structs.EMPLOYE employe = new Structs.EMPLOYE();
 
@@ -764,12 +764,12 @@ namespace FendeZo
 			{
 				string szPath = DEFAULT_PATH + "file834.dat";
 
-				byte[] buffer = new byte[18];
+				byte[] buffer = new byte[Structs.METEO_STRUCT_SIZE];
 
 				int count = 0;
 				using (FileStream fs = new FileStream(szPath, FileMode.Open))
 				{
-					while (fs.Read(buffer, 0, 18) > 0)
+					while (fs.Read(buffer, 0, Structs.METEO_STRUCT_SIZE) > 0)
 					{
 						Structs.METEO meteo = new Structs.METEO();
 						meteo.Meteo = VeloceBuffer.ReadString(buffer, 0, 10);

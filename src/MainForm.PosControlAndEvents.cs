@@ -27,11 +27,11 @@ namespace FendeZo
             if (InterfaceAgendaRoomState == 1)
             {
                 string Chambrepath = DEFAULT_PATH + "file819.dat";
-                byte[] data = new byte[1190];
+                byte[] data = new byte[Structs.CHAMBRE_STRUCT_SIZE];
                 int RoomCounter = 0;
                 using (FileStream fStream = new FileStream(Chambrepath, FileMode.Open))
                 {
-                    while (fStream.Read(data, 0, 1190) > 0)
+                    while (fStream.Read(data, 0, Structs.CHAMBRE_STRUCT_SIZE) > 0)
                     {
                         Structs.CHAMBRE chambre = new Structs.CHAMBRE();
                         chambre.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -54,11 +54,11 @@ namespace FendeZo
         private void ReadPayMode()
         {
             string PayModePath = DEFAULT_PATH + "file4.dat";
-            byte[] data = new byte[415];
+            byte[] data = new byte[Structs.PAYMODE_STRUCT_SIZE];
             int PaymodeCounter = 0;
             using (FileStream fStream = new FileStream(PayModePath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 415) > 0)
+                while (fStream.Read(data, 0, Structs.PAYMODE_STRUCT_SIZE) > 0)
                 {
                     Structs.PAYMODE PayMode = new Structs.PAYMODE();
                     PayMode.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -76,11 +76,11 @@ namespace FendeZo
         private void ReadTableHoraire()
         {
             string THPath = DEFAULT_PATH + "file123.dat";
-            byte[] data = new byte[98];
+            byte[] data = new byte[Structs.TABLEHORAIRE_STRUCT_SIZE];
             int THcounter = 0;
             using (FileStream fStream = new FileStream(THPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 98) > 0)
+                while (fStream.Read(data, 0, Structs.TABLEHORAIRE_STRUCT_SIZE) > 0)
                 {
                     Structs.TABLEHORAIRE LigneTableHoraire = new Structs.TABLEHORAIRE();
                     LigneTableHoraire.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -98,11 +98,11 @@ namespace FendeZo
         private void ReadEscomptesCoupon()
         {
             string COUPONPath = DEFAULT_PATH + "escdet.dat";
-            byte[] data = new byte[350];
+            byte[] data = new byte[Structs.ESCOMPTESCOUPON_STRUCT_SIZE];
             int couponEscomptecounter = 0;
             using (FileStream fStream = new FileStream(COUPONPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 350) > 0)
+                while (fStream.Read(data, 0, Structs.ESCOMPTESCOUPON_STRUCT_SIZE) > 0)
                 {
                     Structs.ESCOMPTESCOUPON COUPONEscompte = new Structs.ESCOMPTESCOUPON();
                     COUPONEscompte.Items = VeloceBuffer.ReadString(data, 0, 25);
@@ -120,11 +120,11 @@ namespace FendeZo
         private void ReadItemInclusOld()
         {
             string ItemsInclusOldPath = DEFAULT_PATH + "file1500.dat";
-            byte[] data = new byte[96];
+            byte[] data = new byte[Structs.ITEMSINCLUSOLD_STRUCT_SIZE];
             int itemsInclusOldCounter = 0;
             using (FileStream fStream = new FileStream(ItemsInclusOldPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 96) > 0)
+                while (fStream.Read(data, 0, Structs.ITEMSINCLUSOLD_STRUCT_SIZE) > 0)
                 {
                     Structs.ITEMSINCLUSOLD ITEMINCLUSOLD = new Structs.ITEMSINCLUSOLD();
                     ITEMINCLUSOLD.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -143,12 +143,12 @@ namespace FendeZo
         {
             string SalesItemPath = DEFAULT_PATH + "file153.dat";
 
-            byte[] data = new byte[142];
+            byte[] data = new byte[Structs.SALESITEMPROFILE_STRUCT_SIZE];
 
             int salesItemProfileCounter = 0;
             using (FileStream fStream = new FileStream(SalesItemPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 142) > 0)
+                while (fStream.Read(data, 0, Structs.SALESITEMPROFILE_STRUCT_SIZE) > 0)
                 {
                     Structs.SALESITEMPROFILE SalesProfiles = new Structs.SALESITEMPROFILE();
 
@@ -168,11 +168,11 @@ namespace FendeZo
         {
             string RemarqueQuantityPath = DEFAULT_PATH + "file166.dat";
 
-            byte[] data = new byte[468];
+            byte[] data = new byte[Structs.REMARQUEQUANTITE_STRUCT_SIZE];
             int remarquequantiteCounter = 0;
             using (FileStream fStream = new FileStream(RemarqueQuantityPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 468) > 0)
+                while (fStream.Read(data, 0, Structs.REMARQUEQUANTITE_STRUCT_SIZE) > 0)
                 {
                     Structs.REMARQUEQUANTITE remarqueQuantite = new Structs.REMARQUEQUANTITE();
                     remarqueQuantite.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -190,11 +190,11 @@ namespace FendeZo
         private void ReadCompteurs()
         {
             string CountersPath = DEFAULT_PATH + "file1700.dat";
-            byte[] data = new byte[36];
+            byte[] data = new byte[Structs.COMPTEURS_STRUCT_SIZE];
             int compteurCounter = 0;
             using (FileStream fStream = new FileStream(CountersPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 36) > 0)
+                while (fStream.Read(data, 0, Structs.COMPTEURS_STRUCT_SIZE) > 0)
                 {
                     Structs.COMPTEUR CounterData = new Structs.COMPTEUR();
                     CounterData.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -212,11 +212,11 @@ namespace FendeZo
         private void ReadPopups()
         {
             string PopupPath = DEFAULT_PATH + "file1801.dat";
-            byte[] data = new byte[1515];
+            byte[] data = new byte[Structs.POPUP_STRUCT_SIZE];
             int popupCounter = 0;
             using (FileStream fStream = new FileStream(PopupPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 1515) > 0)
+                while (fStream.Read(data, 0, Structs.POPUP_STRUCT_SIZE) > 0)
                 {
                     Structs.POPUP popups = new Structs.POPUP();
                     popups.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -234,11 +234,11 @@ namespace FendeZo
         private void ReadDiscounts()
         {
             string DiscPath = DEFAULT_PATH + "escompte.dat";
-            byte[] data = new byte[83];
+            byte[] data = new byte[Structs.ESCOMPTES_STRUCT_SIZE];
             int discountCounter = 0;
             using (FileStream fStream = new FileStream(DiscPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 83) > 0)
+                while (fStream.Read(data, 0, Structs.ESCOMPTES_STRUCT_SIZE) > 0)
                 {
                     Structs.ESCOMPTE discount = new Structs.ESCOMPTE();
                     discount.Nom = VeloceBuffer.ReadString(data, 0, 35);
@@ -258,11 +258,11 @@ namespace FendeZo
             try
             {
                 string IdPath = Path.Combine(txtPath.Text, "addid.dat");
-                byte[] data = new byte[209];
+                byte[] data = new byte[Structs.IDENTIFICATION_STRUCT_SIZE];
                 using (FileStream fStream = new FileStream(IdPath, FileMode.Open))
                 {
 
-                    while (fStream.Read(data, 0, 209) > 0)
+                    while (fStream.Read(data, 0, Structs.IDENTIFICATION_STRUCT_SIZE) > 0)
                     {
                         Structs.IDENTIFICATION id = new Structs.IDENTIFICATION();
                         id.Nom = VeloceBuffer.ReadString(data, 0, 40);
@@ -290,11 +290,11 @@ namespace FendeZo
         private void ReadGroupsKeys()
         {
             string TaxBigDivPath = DEFAULT_PATH + "file1200.dat";
-            byte[] data = new byte[110];
+            byte[] data = new byte[Structs.GROUPSKEY_STRUCT_SIZE];
             int groupKeyCounter = 0;
             using (FileStream fStream = new FileStream(TaxBigDivPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 110) > 0)
+                while (fStream.Read(data, 0, Structs.GROUPSKEY_STRUCT_SIZE) > 0)
                 {
                     Structs.CLEGROUPE groupkeys = new Structs.CLEGROUPE();
                     groupkeys.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -312,7 +312,7 @@ namespace FendeZo
         private void ReadTaxes()
         {
             string TaxPath = DEFAULT_PATH + "govern.dat";
-            byte[] data = new byte[400];
+            byte[] data = new byte[Structs.TAXE_STRUCT_SIZE];
             int tax = 0;
             int taxIncludedCounter = 0;
             int taxGroupingCounter = 0;
@@ -320,7 +320,7 @@ namespace FendeZo
 
             using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 400) > 0)
+                while (fStream.Read(data, 0, Structs.TAXE_STRUCT_SIZE) > 0)
                 {
                     Structs.TAXE_MINIMALIST taxe = new Structs.TAXE_MINIMALIST();
                     taxe.Description = VeloceBuffer.ReadString(data, 30, 15);
@@ -350,12 +350,12 @@ namespace FendeZo
         private void ReadCategorieTaxes()
         {
             string TaxPath = DEFAULT_PATH + "categtax.dat";
-            byte[] data = new byte[525];
+            byte[] data = new byte[Structs.CATEGORIETAXE_STRUCT_SIZE];
             int tax = 0;
 
             using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 525) > 0)
+                while (fStream.Read(data, 0, Structs.CATEGORIETAXE_STRUCT_SIZE) > 0)
                 {
                     Structs.CATEGORIETAXE taxCategory = new Structs.CATEGORIETAXE();
                     taxCategory.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -373,11 +373,11 @@ namespace FendeZo
         private void ReadBigDivisions()
         {
             string bigDivisionPath = DEFAULT_PATH + "file1300.dat";
-            byte[] data = new byte[63];
+            byte[] data = new byte[Structs.BIGDIVISIONS_STRUCT_SIZE];
             int bigDivisionCounter = 0;
             using (FileStream fStream = new FileStream(bigDivisionPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 63) > 0)
+                while (fStream.Read(data, 0, Structs.BIGDIVISIONS_STRUCT_SIZE) > 0)
                 {
                     Structs.BIGDIVISION bigDivision = new Structs.BIGDIVISION();
                     bigDivision.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -396,12 +396,12 @@ namespace FendeZo
         {
             string ModePath = DEFAULT_PATH + "modes.dat";
 
-            byte[] data = new byte[3195];
+            byte[] data = new byte[Structs.MODE_STRUCT_SIZE];
 
             int modesCounter = 0;
             using (FileStream fStream = new FileStream(ModePath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 3195) > 0)
+                while (fStream.Read(data, 0, Structs.MODE_STRUCT_SIZE) > 0)
                 {
                     Structs.MODE modes = new Structs.MODE();
 
@@ -421,12 +421,12 @@ namespace FendeZo
         {
             string ShortcutsPath = DEFAULT_PATH + "file814.dat";
 
-            byte[] data = new byte[4496];
+            byte[] data = new byte[Structs.SHORTCUTS_STRUCT_SIZE];
 
             int shortcutCounter = 0;
             using (FileStream fStream = new FileStream(ShortcutsPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 4496) > 0)
+                while (fStream.Read(data, 0, Structs.SHORTCUTS_STRUCT_SIZE) > 0)
                 {
                     Structs.SHORTCUT shortcuts = new Structs.SHORTCUT();
 
@@ -445,11 +445,11 @@ namespace FendeZo
         private void ReadImprimanteLogique()
         {
             string LogPrintPath = DEFAULT_PATH + "file15.dat";
-            byte[] data = new byte[1016];
+            byte[] data = new byte[Structs.IMPRIMANTELOGIQUE_STRUCT_SIZE];
             int logicalPrinterCounter = 0;
             using (FileStream fStream = new FileStream(LogPrintPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 1016) > 0)
+                while (fStream.Read(data, 0, Structs.IMPRIMANTELOGIQUE_STRUCT_SIZE) > 0)
                 {
                     Structs.IMPRIMANTELOGIQUE LogPrint = new Structs.IMPRIMANTELOGIQUE();
                     LogPrint.Nom = VeloceBuffer.ReadString(data, 0, 25);
@@ -467,11 +467,11 @@ namespace FendeZo
         private void ReadDivisions()
         {
             string DivPath = DEFAULT_PATH + "file1100.dat";
-            byte[] data = new byte[552];
+            byte[] data = new byte[Structs.DIVISIONS_STRUCT_SIZE];
             int divisionCounter = 0;
             using (FileStream fStream = new FileStream(DivPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 552) > 0)
+                while (fStream.Read(data, 0, Structs.DIVISIONS_STRUCT_SIZE) > 0)
                 {
                     Structs.DIVISION division = new Structs.DIVISION();
                     division.Description = VeloceBuffer.ReadString(data, 0, 25);
@@ -490,12 +490,12 @@ namespace FendeZo
         {
             string MixNmatchPath = DEFAULT_PATH + "file1803.dat";
 
-            byte[] data = new byte[287];
+            byte[] data = new byte[Structs.MIXNMATCH_STRUCT_SIZE];
 
             int mixnCounter = 0;
             using (FileStream fStream = new FileStream(MixNmatchPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 287) > 0)
+                while (fStream.Read(data, 0, Structs.MIXNMATCH_STRUCT_SIZE) > 0)
                 {
                     Structs.MIXNMATCH mixnmatch = new Structs.MIXNMATCH();
 
@@ -514,13 +514,13 @@ namespace FendeZo
         private void ReadSerialNumbers()
         {
             string SerialNumberPath = DEFAULT_PATH + "file848.dat";
-            byte[] data = new byte[101];
+            byte[] data = new byte[Structs.SERIALNUMBERS_STRUCT_SIZE];
             int serialNumberCounter = 0;
             int SoldCounter = 0;
 
             using (FileStream fStream = new FileStream(SerialNumberPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 101) > 0)
+                while (fStream.Read(data, 0, Structs.SERIALNUMBERS_STRUCT_SIZE) > 0)
                 {
                     Structs.SERIALNUMBER serial = new Structs.SERIALNUMBER();
                     serial.NumeroSerie = VeloceBuffer.ReadString(data, 2, 25);
@@ -542,12 +542,12 @@ namespace FendeZo
         {
             string CountDownPath = DEFAULT_PATH + "countdwn.dat";
 
-            byte[] data = new byte[44];
+            byte[] data = new byte[Structs.COUNTDOWNS_STRUCT_SIZE];
 
             int countDownCounter = 0;
             using (FileStream fStream = new FileStream(CountDownPath, FileMode.Open))
             {
-                while (fStream.Read(data, 0, 44) > 0)
+                while (fStream.Read(data, 0, Structs.COUNTDOWNS_STRUCT_SIZE) > 0)
                 {
                     Structs.COUNTDOWN countDown = new Structs.COUNTDOWN();
 

@@ -18,7 +18,7 @@ namespace FendeZo
             
             string fileName = DEFAULT_PATH + "file35.dat";
 
-            byte[] buf = new byte[14347];
+            byte[] buf = new byte[Structs.SYSCONFIG_STRUCT_SIZE];
 
             int nNameQuickService = 0;
             string nameQuickService = "";
@@ -78,7 +78,7 @@ namespace FendeZo
 
             using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
-                while (fr.Read(buf, 0, 14347) > 0)
+                while (fr.Read(buf, 0, Structs.SYSCONFIG_STRUCT_SIZE) > 0)
                 {
                     Structs.SYSCONFIG sysconf = new Structs.SYSCONFIG();
 
@@ -417,13 +417,13 @@ namespace FendeZo
         {
             string fileName = DEFAULT_PATH + "tippool.dat";
 
-            byte[] buf = new byte[25];
+            byte[] buf = new byte[Structs.TIPPOOL_STRUCT_FILE];
 
             int nCounter = 0;
 
             using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
-                while (fr.Read(buf, 0, 25) > 0)
+                while (fr.Read(buf, 0, Structs.TIPPOOL_STRUCT_FILE) > 0)
                 {
                     Structs.TIP tip = new Structs.TIP();
                     tip.TipPool = VeloceBuffer.ReadString(buf, 0, 25);
@@ -442,11 +442,11 @@ namespace FendeZo
         private void ReadTipScoring()
         {
             string fileName = DEFAULT_PATH + "file119.dat";
-            byte[] buf = new byte[205];
+            byte[] buf = new byte[Structs.TIPSCORING_STRUCT_FILE];
             int nCounter = 0;
             using (FileStream fr = new FileStream(fileName, FileMode.Open))
             {
-                while (fr.Read(buf, 0, 205) > 0)
+                while (fr.Read(buf, 0, Structs.TIPSCORING_STRUCT_FILE) > 0)
                 {
                     Structs.TIP tip = new Structs.TIP();
                     tip.TipScoring = VeloceBuffer.ReadString(buf, 0, 25);

@@ -27,7 +27,7 @@ namespace FendeZo
         {
             #region Caisse VELFRONT.swf
             string fileName = DEFAULT_PATH + "file12.dat";
-            byte[] buffer = new byte[9435];
+            byte[] buffer = new byte[Structs.CAISSECONF_STRUCT_FILE];
             int i = 0;
             string strUsed = "";
             string strValue = "";
@@ -84,7 +84,7 @@ namespace FendeZo
             int limitedPayAtDoorCount = 0;
             using (FileStream file = new FileStream(fileName, FileMode.Open))
             {
-                while (file.Read(buffer, 0, 9435) > 0)
+                while (file.Read(buffer, 0, Structs.CAISSECONF_STRUCT_FILE) > 0)
                 {
                     //Caisse information structure
                     Structs.CAISSE tbCaisses = new Structs.CAISSE();

@@ -364,7 +364,7 @@ namespace FendeZo
                 #region - Reading from file and displaying configurations -
 
                 string fileName = DEFAULT_PATH + "file155.dat";
-                byte[] DataLu = new byte[12412];
+                byte[] DataLu = new byte[Structs.CORPORATELOCAL_STRUCT_SIZE];
 
                 string status = "";
                 string state = "";
@@ -373,7 +373,7 @@ namespace FendeZo
 
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 12412) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.CORPORATELOCAL_STRUCT_SIZE) > 0)
                     {
                         Structs.CORPORATELOCAL corpStruct;
                         corpStruct.AutomaticTransfer = DataLu[2430];
@@ -427,7 +427,7 @@ namespace FendeZo
             if (InterfaceCorporateHoState == 1)
             {
                 string fileName = DEFAULT_PATH + "file156.dat";
-                byte[] DataLu = new byte[12402];
+                byte[] DataLu = new byte[Structs.CORPORATE_STRUCT_SIZE];
 
                 string status = "";
                 string state = "";
@@ -435,7 +435,7 @@ namespace FendeZo
                 int AutomaticTransfer = 0, CheckCompaction = 0, SettingMandatoryPlu = 0, VerifyDuplicatePlu = 0, FtpPasvMode = 0, SendData = 0, LocalItemRange = 0;
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 12402) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.CORPORATE_STRUCT_SIZE) > 0)
                     {
                         Structs.CORPORATE corpStruct;
                         corpStruct.AutomaticTransfer = DataLu[2430];
@@ -505,7 +505,7 @@ namespace FendeZo
                 #region - Reading from file and displaying configurations -
 
                 string fileName = DEFAULT_PATH + "file836.dat";
-                byte[] DataLu = new byte[10007];
+                byte[] DataLu = new byte[Structs.WEBCONNECTCONF_STRUCT_SIZE];
 
                 int Table = 0;
                 string Status = "";
@@ -523,7 +523,7 @@ namespace FendeZo
 
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 10007) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.WEBCONNECTCONF_STRUCT_SIZE) > 0)
                     {
                         Structs.WEBCONNECT waveConnect;
                         waveConnect.Table = DataLu[746];
@@ -656,7 +656,7 @@ namespace FendeZo
                 #region - Reading from file and displaying configurations -
 
                 string fileName = DEFAULT_PATH + "icnf.cnf";
-                byte[] DataLu = new byte[2286];
+                byte[] DataLu = new byte[Structs.INVENTORYCONF_STRUCT_SIZE];
 
                 int Mode = 0;
                 string status = "";
@@ -669,7 +669,7 @@ namespace FendeZo
 
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 2286) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.INVENTORYCONF_STRUCT_SIZE) > 0)
                     {
                         Structs.INVENTORY inventory;
                         inventory.Service = DataLu[0x0002];
@@ -770,7 +770,7 @@ namespace FendeZo
                 #region - Reading from file and displaying configurations -
 
                 string fileName = DEFAULT_PATH + "icnfpos.cnf";
-                byte[] DataLu = new byte[2225];
+                byte[] DataLu = new byte[Structs.POSINVENTORYCONF_STRUCT_SIZE];
 
                 int Mode = 0;
                 string status = "";
@@ -784,7 +784,7 @@ namespace FendeZo
 
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 2225) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.POSINVENTORYCONF_STRUCT_SIZE) > 0)
                     {
                         Structs.POSINVENTORY posInventory;
                         posInventory.Mode = DataLu[0x0000];
@@ -896,14 +896,14 @@ namespace FendeZo
             if (InterfaceRentalState == 1)
             {
                 string fileName = DEFAULT_PATH + "location.dat";
-                byte[] DataLu = new byte[248];
+                byte[] DataLu = new byte[Structs.RENTAL_STRUCT_FILE];
 
                 int count = 0;
 
                 #region - Reading from file and displaying configurations -
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
-                    while (fRead.Read(DataLu, 0, 248) > 0)
+                    while (fRead.Read(DataLu, 0, Structs.RENTAL_STRUCT_FILE) > 0)
                     {
                         Structs.RENTAL rental;
                         rental.Description = VeloceBuffer.ReadString(DataLu, 17, 40);
