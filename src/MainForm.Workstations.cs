@@ -31,54 +31,50 @@ namespace FendeZo
             int i = 0;
             string strUsed = "";
             string strValue = "";
-            int n;
-            int n1;
+            int g_orderPrinter;
+            int g_couponPrinter;
             int workstationType;
             string strWorkstationType = "";
             string strPrinterConnection = "";
             string strCustomerPrinterConnection = "";
-            int g_mGeneral01Value;
+            int g_mandatoryTip;
             int g_delivery;
             int g_mouse;
             int g_driver;
             int g_client;
             int g_telephoneNumeric;
             int g_modePayment;
-            int f;
+            int g_balance;
             int g_floor;
             int g_floorUse;
-            int e;
             string strScreenColor = "";
-            int v;
             string strScaleType = "";
-            int o;
-            int b;
-            int g_3;
+            int g_scanner;
             string strScanner = "";
-            string stringTemp3 = "";
-            int s;
-            int h;
-            int attype;
-            int atuseai;
-            int atuseap;
+            string strScannerConnection = "";
+            int g_alwaysPrintUnitPrice;
+            int g_noInvoiceButton;
+            int g_ticketPrinter;
+            int g_postalPrinter;
             int g_usedAsPOS;
             int g_printItem2ndName;
             int g_limitationPayAtDoor;
             int g_limitationPayAtTable;
-            int at;
+            int g_posPad;
             string strPosPad = "";
             string strPosPadType = "";
-            int t;
-            int t1;
-            int n2;
-            int n3;
-            int u;
+            int g_poleDisplayPort;
+            int g_tablesAgenda;
+            int g_startsAgenda;
+            int g_roomsAgenda;
+            int g_clientSeparation;
+            int g_poleDisplay;
             string strPoleDisplay = "";
             string strPoleDisplaySpeed = "";
             string strTicketPrinter = "";
-            string stringTemp2 = "";
+            string strTicketPrinterType = "";
             string strPostalPrinter = "";
-            string stringTemp1;
+            string strDescription;
             int fullPosCount = 0;
             int limitedPayAtTableCount = 0;
             int limitedPayAtDoorCount = 0;
@@ -91,14 +87,14 @@ namespace FendeZo
 
                     #region Workstation's description
                     tbCaisses.Description = VeloceBuffer.ReadString(buffer, 550, 574);
-                    stringTemp1 = tbCaisses.Description;
-                    if (String.IsNullOrEmpty(stringTemp1))
-                        stringTemp1 = String.Format("Workstation#{0}*", i + 1);
+                    strDescription = tbCaisses.Description;
+                    if (String.IsNullOrEmpty(strDescription))
+                        strDescription = String.Format("Workstation#{0}*", i + 1);
 
                     AddBackgroundStyle(
                         string.Format("Workstation #{0}", i + 1),
                         "Description",
-                        stringTemp1,
+                        strDescription,
                         Color.LightYellow);
                     #endregion
 
@@ -148,11 +144,10 @@ namespace FendeZo
                     #region Connection
                     tbCaisses.CouponPrinter = buffer[467];
 
-                    n1 = tbCaisses.CouponPrinter;
-                    if (n1 != 0)
+                    g_couponPrinter = tbCaisses.CouponPrinter;
+                    if (g_couponPrinter != 0)
                     {
                         tbCaisses.CouponConnection = buffer[453];
-                        attype = tbCaisses.CouponConnection;
                         switch (tbCaisses.CouponConnection)
                         {
                             case 0:
@@ -257,11 +252,10 @@ namespace FendeZo
                     #region Connection
                     tbCaisses.OrderPrinter = buffer[468];
 
-                    n = tbCaisses.OrderPrinter;
-                    if (n != 0)
+                    g_orderPrinter = tbCaisses.OrderPrinter;
+                    if (g_orderPrinter != 0)
                     {
                         tbCaisses.OrderConnection = buffer[466];
-                        n1 = tbCaisses.OrderConnection;
                         switch (tbCaisses.OrderConnection)
                         {
                             case 0:
@@ -487,10 +481,10 @@ namespace FendeZo
 
                     #region Mandatory tip
                     tbCaisses.MandatoryTip = buffer[471];
-                    g_mGeneral01Value = tbCaisses.MandatoryTip;
+                    g_mandatoryTip = tbCaisses.MandatoryTip;
 
-                    strValue = (g_mGeneral01Value == 0 ? "Disabled" : "Enabled");
-                    strUsed = g_mGeneral01Value == 0 ? NotUsed : Used;
+                    strValue = (g_mandatoryTip == 0 ? "Disabled" : "Enabled");
+                    strUsed = g_mandatoryTip == 0 ? NotUsed : Used;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -504,7 +498,6 @@ namespace FendeZo
                     #region Screen color
                     tbCaisses.ScreenColor = buffer[483];
 
-                    e = tbCaisses.ScreenColor;
                     switch (tbCaisses.ScreenColor)
                     {
                         case 3:
@@ -612,10 +605,10 @@ namespace FendeZo
                     #region Scale (balance)
 
                     tbCaisses.Balance = buffer[491];
-                    f = tbCaisses.Balance;
+                    g_balance = tbCaisses.Balance;
 
-                    strValue = (f == 0 ? "Disabled" : "Enabled");
-                    strUsed = f == 0 ? NotUsed : Used;
+                    strValue = (g_balance == 0 ? "Disabled" : "Enabled");
+                    strUsed = g_balance == 0 ? NotUsed : Used;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -628,7 +621,6 @@ namespace FendeZo
                     if (tbCaisses.Balance > 0)
                     {
                         tbCaisses.BalanceType = buffer[492];
-                        v = tbCaisses.BalanceType;
                         switch (tbCaisses.BalanceType)
                         {
                             case 0:
@@ -678,58 +670,56 @@ namespace FendeZo
                     tbCaisses.Scanner = buffer[504];
                     tbCaisses.ScannerConnection = buffer[505];
 
-                    t = tbCaisses.ScannerConnection;
-                    g_3 = tbCaisses.Scanner;
-                    strValue = (g_3 == 0 ? "Disabled" : "Enabled");
-                    strUsed = (g_3 != 0 ? Used : NotUsed);
-                    if (g_3 == 3)
-                        stringTemp3 = "USB";
+                    g_scanner = tbCaisses.Scanner;
+                    strValue = (g_scanner == 0 ? "Disabled" : "Enabled");
+                    strUsed = (g_scanner != 0 ? Used : NotUsed);
+                    if (g_scanner == 3)
+                        strScannerConnection = "USB";
                     else
-                        stringTemp3 = "COM";
+                        strScannerConnection = "COM";
                     if (tbCaisses.Scanner > 0)
                     {
                         tbCaisses.ScannerType = buffer[504];
-                        b = tbCaisses.ScannerType;
                         switch (tbCaisses.ScannerType)
                         {
                             case 1:
                                 {
-                                    strScanner = "Metrologic MS-6720 - " + stringTemp3;
+                                    strScanner = "Metrologic MS-6720 - " + strScannerConnection;
                                     break;
                                 }
                             case 2:
                                 {
-                                    strScanner = "PSC Magellan SL-38X - " + stringTemp3;
+                                    strScanner = "PSC Magellan SL-38X - " + strScannerConnection;
                                     break;
                                 }
                             case 3:
                                 {
-                                    strScanner = "Keyboard - " + stringTemp3;
+                                    strScanner = "Keyboard - " + strScannerConnection;
                                     break;
                                 }
                             case 4:
                                 {
-                                    strScanner = "Metrologic MS-951 - " + stringTemp3;
+                                    strScanner = "Metrologic MS-951 - " + strScannerConnection;
                                     break;
                                 }
                             case 5:
                                 {
-                                    strScanner = "PSC Magellan MS-82XX - " + stringTemp3;
+                                    strScanner = "PSC Magellan MS-82XX - " + strScannerConnection;
                                     break;
                                 }
                             case 6:
                                 {
-                                    strScanner = "Symbol (Pocket PC) - " + stringTemp3;
+                                    strScanner = "Symbol (Pocket PC) - " + strScannerConnection;
                                     break;
                                 }
                             case 7:
                                 {
-                                    strScanner = "Metrologic MS-7120 - " + stringTemp3;
+                                    strScanner = "Metrologic MS-7120 - " + strScannerConnection;
                                     break;
                                 }
                             case 8:
                                 {
-                                    strScanner = "Genesis 7580 - " + stringTemp3;
+                                    strScanner = "Genesis 7580 - " + strScannerConnection;
                                     break;
                                 }
                         }
@@ -762,9 +752,9 @@ namespace FendeZo
                     byte AdditionalStyleMaskByte = buffer[477];
 
                     #region Always print unit price
-                    s = AdditionalStyleMaskByte & 1;
-                    strValue = s == 0 ? "Disabled" : "Enabled";
-                    strUsed = s == 0 ? NotUsed : Used;
+                    g_alwaysPrintUnitPrice = AdditionalStyleMaskByte & 1;
+                    strValue = g_alwaysPrintUnitPrice == 0 ? "Disabled" : "Enabled";
+                    strUsed = g_alwaysPrintUnitPrice == 0 ? NotUsed : Used;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -775,9 +765,9 @@ namespace FendeZo
                     });
                     #endregion
                     #region Disable no invoice button when MEV (SRM)
-                    h = AdditionalStyleMaskByte & 2;
-                    strValue = h == 0 ? "Disabled" : "Enabled";
-                    strUsed = h == 0 ? NotUsed : Used;
+                    g_noInvoiceButton = AdditionalStyleMaskByte & 2;
+                    strValue = g_noInvoiceButton == 0 ? "Disabled" : "Enabled";
+                    strUsed = g_noInvoiceButton == 0 ? NotUsed : Used;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -850,9 +840,9 @@ namespace FendeZo
                     #region Connection type
                     tbCaisses.PosPad = buffer[527];
 
-                    at = tbCaisses.PosPad;
+                    g_posPad = tbCaisses.PosPad;
                     strUsed = tbCaisses.PosPad > 0 ? Used : NotUsed;
-                    if (at > 0)
+                    if (g_posPad > 0)
                     {
                         switch (tbCaisses.PosPad)
                         {
@@ -914,7 +904,6 @@ namespace FendeZo
                     #region Type
                     tbCaisses.PosPadType = buffer[2074];
 
-                    o = tbCaisses.PosPadType;
                     switch (tbCaisses.PosPadType)
                     {
                         case 0:
@@ -933,7 +922,7 @@ namespace FendeZo
                                 break;
                             }
                     }
-                    if (at > 0)
+                    if (g_posPad > 0)
                         dgvConfig.Rows.Add(new object[]
                         {
                             String.Format("Workstation #{0}", i + 1),
@@ -950,24 +939,23 @@ namespace FendeZo
                     #region Pole display
                     tbCaisses.PoleDisplay = buffer[478];
 
-                    u = tbCaisses.PoleDisplay;
+                    g_poleDisplay = tbCaisses.PoleDisplay;
                     strUsed = (tbCaisses.PoleDisplay > 0 ? Used : NotUsed);
-                    strValue = (u == 0 ? "Disabled" : "Enabled");
+                    strValue = (g_poleDisplay == 0 ? "Disabled" : "Enabled");
                     if (tbCaisses.PoleDisplay > 0)
                     {
                         tbCaisses.PoleDisplayPort = buffer[479];
-                        t1 = tbCaisses.PoleDisplayPort;
+                        g_poleDisplayPort = tbCaisses.PoleDisplayPort;
                         dgvConfig.Rows.Add(new object[]
                         {
                             String.Format("Workstation #{0}", i + 1),
                             "Pole Display COM Port",
-                            String.Format("COM#{0}", t1 + 1),
+                            String.Format("COM#{0}", g_poleDisplayPort + 1),
                             String.Empty,
                             strUsed
                         });
 
                         tbCaisses.PoleDisplayPortSpeed = buffer[480];
-                        t1 = tbCaisses.PoleDisplayPortSpeed;
                         switch (tbCaisses.PoleDisplayPortSpeed)
                         {
                             case 0:
@@ -1094,12 +1082,11 @@ namespace FendeZo
                     #region Ticket printer
                     tbCaisses.TicketPrinter = buffer[524];
 
-                    attype = tbCaisses.TicketPrinter;
+                    g_ticketPrinter = tbCaisses.TicketPrinter;
                     strUsed = (tbCaisses.TicketPrinter > 0 ? Used : NotUsed);
-                    strValue = (attype == 0 ? "Disabled" : "Enabled");
+                    strValue = (g_ticketPrinter == 0 ? "Disabled" : "Enabled");
                     tbCaisses.TicketPrinterType = buffer[546];
-                    atuseai = tbCaisses.TicketPrinterType;
-                    if (attype > 0)
+                    if (g_ticketPrinter > 0)
                     {
                         switch (tbCaisses.TicketPrinter)
                         {
@@ -1155,32 +1142,32 @@ namespace FendeZo
                         {
                             case 0:
                                 {
-                                    stringTemp2 = "ELTRON EPL2";
+                                    strTicketPrinterType = "ELTRON EPL2";
                                     break;
                                 }
                             case 1:
                                 {
-                                    stringTemp2 = "Epson TM85";
+                                    strTicketPrinterType = "Epson TM85";
                                     break;
                                 }
                             case 2:
                                 {
-                                    stringTemp2 = "Zebra ZPL2";
+                                    strTicketPrinterType = "Zebra ZPL2";
                                     break;
                                 }
                             case 3:
                                 {
-                                    stringTemp2 = "TEC B-450";
+                                    strTicketPrinterType = "TEC B-450";
                                     break;
                                 }
                             case 4:
                                 {
-                                    stringTemp2 = "TEC B-472";
+                                    strTicketPrinterType = "TEC B-472";
                                     break;
                                 }
                             case 5:
                                 {
-                                    stringTemp2 = "Datamnax I-Class (v11+)";
+                                    strTicketPrinterType = "Datamnax I-Class (v11+)";
                                     break;
                                 }
                         }//switch(tbCaisses.TicketPrinterType)
@@ -1188,7 +1175,7 @@ namespace FendeZo
                         {
                             String.Format("Workstation #{0}", i + 1),
                             "Ticket Printer Type",
-                            stringTemp2,
+                            strTicketPrinterType,
                             String.Empty,
                             strUsed
                         });
@@ -1207,10 +1194,10 @@ namespace FendeZo
                     #region Postal printer
                     tbCaisses.PostalPrinter = buffer[525];
 
-                    atuseap = tbCaisses.PostalPrinter;
+                    g_postalPrinter = tbCaisses.PostalPrinter;
                     strUsed = tbCaisses.PostalPrinter > 0 ? Used : NotUsed;
-                    strValue = (atuseap == 0 ? "Disabled" : "Enabled");
-                    if (atuseap > 0)
+                    strValue = (g_postalPrinter == 0 ? "Disabled" : "Enabled");
+                    if (g_postalPrinter > 0)
                     {
                         switch (tbCaisses.PostalPrinter)
                         {
@@ -1274,8 +1261,7 @@ namespace FendeZo
                     #endregion
 
                     #region Stations : Counts;
-                    var tempDescr = stringTemp1;
-                    if (tempDescr.IndexOf("pax", StringComparison.OrdinalIgnoreCase) >= 0 || !(tempDescr.IndexOf("a920", StringComparison.OrdinalIgnoreCase) < 0))
+                    if (strDescription.IndexOf("pax", StringComparison.OrdinalIgnoreCase) >= 0 || strDescription.IndexOf("a920", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         if (g_limitationPayAtDoor != 0 && (workstationType == 6 || workstationType == 7))
                             limitedPayAtDoorCount++;
@@ -1296,10 +1282,10 @@ namespace FendeZo
 
 
                     #region Modules Log Report
-                    byte ci = buffer[530];
-                    n2 = ci & 1;
-                    strValue = n2 != 0 ? "Disabled" : "Enabled";
-                    strUsed = n2 == 0 ? Used : NotUsed;
+                    byte agendaAccessByte = buffer[530];
+                    g_tablesAgenda = agendaAccessByte & 1;
+                    strValue = g_tablesAgenda != 0 ? "Disabled" : "Enabled";
+                    strUsed = g_tablesAgenda == 0 ? Used : NotUsed;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -1308,9 +1294,9 @@ namespace FendeZo
                         String.Empty,
                         strUsed
                     });
-                    n3 = ci & 2;
-                    strValue = n3 != 0 ? "Disabled" : "Enabled";
-                    strUsed = n3 == 0 ? Used : NotUsed;
+                    g_startsAgenda = agendaAccessByte & 2;
+                    strValue = g_startsAgenda != 0 ? "Disabled" : "Enabled";
+                    strUsed = g_startsAgenda == 0 ? Used : NotUsed;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -1319,9 +1305,9 @@ namespace FendeZo
                         String.Empty,
                         strUsed
                     });
-                    n2 = ci & 4;
-                    strValue = n2 != 0 ? "Disabled" : "Enabled";
-                    strUsed = n2 == 0 ? Used : NotUsed;
+                    g_roomsAgenda = agendaAccessByte & 4;
+                    strValue = g_roomsAgenda != 0 ? "Disabled" : "Enabled";
+                    strUsed = g_roomsAgenda == 0 ? Used : NotUsed;
                     dgvConfig.Rows.Add(new object[]
                     {
                         String.Format("Workstation #{0}", i + 1),
@@ -1355,8 +1341,8 @@ namespace FendeZo
 
                     #region Separate Clients Orders (Kitchen)
                     tbCaisses.ClientSeparationKitchen = buffer[459];
-                    n3 = tbCaisses.ClientSeparationKitchen;
-                    strUsed = n3 != 0 ? Used : NotUsed;
+                    g_clientSeparation = tbCaisses.ClientSeparationKitchen;
+                    strUsed = g_clientSeparation != 0 ? Used : NotUsed;
                     switch (tbCaisses.ClientSeparationKitchen)
                     {
                         case 0:
