@@ -289,10 +289,10 @@ namespace FendeZo
         // Method to load config file for Groups and Keys
         private void ReadGroupsKeys()
         {
-            string TaxBigDivPath = DEFAULT_PATH + "file1200.dat";
+            string GroupsKeysPath = DEFAULT_PATH + "file1200.dat";
             byte[] data = new byte[Structs.GROUPSKEY_STRUCT_SIZE];
             int groupKeyCounter = 0;
-            using (FileStream fStream = new FileStream(TaxBigDivPath, FileMode.Open))
+            using (FileStream fStream = new FileStream(GroupsKeysPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, Structs.GROUPSKEY_STRUCT_SIZE) > 0)
                 {
@@ -349,22 +349,22 @@ namespace FendeZo
         // Method to load config file for Categories Taxes
         private void ReadCategorieTaxes()
         {
-            string TaxPath = DEFAULT_PATH + "categtax.dat";
+            string TaxCategoryPath = DEFAULT_PATH + "categtax.dat";
             byte[] data = new byte[Structs.CATEGORIETAXE_STRUCT_SIZE];
-            int tax = 0;
+            int taxCategoryCounter = 0;
 
-            using (FileStream fStream = new FileStream(TaxPath, FileMode.Open))
+            using (FileStream fStream = new FileStream(TaxCategoryPath, FileMode.Open))
             {
                 while (fStream.Read(data, 0, Structs.CATEGORIETAXE_STRUCT_SIZE) > 0)
                 {
                     Structs.CATEGORIETAXE taxCategory = new Structs.CATEGORIETAXE();
                     taxCategory.Description = VeloceBuffer.ReadString(data, 0, 25);
-                    if (!string.IsNullOrEmpty(taxCategory.Description.Trim())) { tax++; }
+                    if (!string.IsNullOrEmpty(taxCategory.Description.Trim())) { taxCategoryCounter++; }
                 }
 
-                string status = tax > 0 ? Used : NotUsed;
+                string status = taxCategoryCounter > 0 ? Used : NotUsed;
 
-                dgvConfig.Rows.Add("Point Of Sales Control", "Taxes Category", tax, 5, status);
+                dgvConfig.Rows.Add("Point Of Sales Control", "Taxes Category", taxCategoryCounter, 5, status);
 
                 fStream.Dispose();
             }

@@ -519,27 +519,27 @@ namespace FendeZo
                 int ModuleFlags = 0;
                 int WebOrder = 0;
 
-                string IpAddresss = "";
+                string IpAddress = "";
 
                 using (FileStream fRead = new FileStream(fileName, FileMode.Open))
                 {
                     while (fRead.Read(DataLu, 0, Structs.WEBCONNECTCONF_STRUCT_SIZE) > 0)
                     {
-                        Structs.WEBCONNECT waveConnect;
-                        waveConnect.Table = DataLu[746];
-                        Table = waveConnect.Table;
+                        Structs.WEBCONNECT webConnect;
+                        webConnect.Table = DataLu[746];
+                        Table = webConnect.Table;
 
-                        waveConnect.TablePath = VeloceBuffer.ReadString(DataLu, 747, 846);
-                        TablePath = waveConnect.TablePath;
+                        webConnect.TablePath = VeloceBuffer.ReadString(DataLu, 747, 846);
+                        TablePath = webConnect.TablePath;
 
-                        waveConnect.WebOrder = DataLu[6];
-                        WebOrder = waveConnect.WebOrder;
+                        webConnect.WebOrder = DataLu[6];
+                        WebOrder = webConnect.WebOrder;
 
-                        waveConnect.IpAddress = DataLu[0].ToString() + "." + DataLu[1].ToString() + "." + DataLu[2].ToString() + "." + DataLu[3].ToString();
-                        IpAddresss = waveConnect.IpAddress;
+                        webConnect.IpAddress = DataLu[0].ToString() + "." + DataLu[1].ToString() + "." + DataLu[2].ToString() + "." + DataLu[3].ToString();
+                        IpAddress = webConnect.IpAddress;
 
-                        waveConnect.Alerter = DataLu[6];
-                        waveConnect.Planner = DataLu[6];
+                        webConnect.Alerter = DataLu[6];
+                        webConnect.Planner = DataLu[6];
 
                         ModuleFlags = DataLu[6];
                     }
@@ -606,7 +606,7 @@ namespace FendeZo
                     {
                         State = (WebOrder == 1) ? Used : NotUsed;
                         Status = (WebOrder == 1) ? "Enabled" : "Disabled";
-                        string ipAddr = ((IpAddresss == "0.0.0.0") ? "No IP Set" : IpAddresss);
+                        string ipAddr = ((IpAddress == "0.0.0.0") ? "No IP Set" : IpAddress);
                         dgvConfig.Rows.Add("WebConnect", "Web Order", Status, "", State);
                         if (WebOrder == 1)
                         {
