@@ -46,7 +46,7 @@ namespace FendeZo
                 string sOpenDatabase = "";
                 string sDriverCloseMethod = "";
                 string sConfigState = "";
-                string sConfigExcel = "";
+                string sConfigUsage = "";
                 using (FileStream fs = new FileStream(file, FileMode.Open))
                 {
                     while (fs.Read(buffer, 0, Structs.DELIVERYCONF_STRUCT_FILE) > 0)
@@ -189,87 +189,87 @@ namespace FendeZo
 
                     // Open Database (Byte 22)
                     sConfigState = (nOpenDatabase == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nOpenDatabase != 0) ? Used : NotUsed;
+                    sConfigUsage = (nOpenDatabase != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Open Database",
                         sOpenDatabase,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Mode (Byte 23)
                     sConfigState = (sMode == "Inactive") ? "Disabled" : "Enabled";
-                    sConfigExcel = (sMode != "Inactive") ? Used : NotUsed;
+                    sConfigUsage = (sMode != "Inactive") ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Mode",
                         sMode,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Use Zone (Byte 28)
                     sConfigState = (nZonage == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nZonage != 0) ? Used : NotUsed;
+                    sConfigUsage = (nZonage != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Use Zone",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     if (nZonage == 1)
                     {
                         // Uncovered Zone (Byte 55)
                         sConfigState = (nUncoveredZone == 0) ? "Disabled" : "Enabled"; ;
-                        sConfigExcel = (nUncoveredZone != 0) ? Used : NotUsed;
+                        sConfigUsage = (nUncoveredZone != 0) ? Used : NotUsed;
                         this.dgvConfig.Rows.Add(new object[] {
                             "Delivery",
                             "Uncovered Zone",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
                     }
 
                     // Street Validation (Byte 17)
                     sConfigState = (nStreetValidation == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nStreetValidation != 0) ? Used : NotUsed;
+                    sConfigUsage = (nStreetValidation != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Street Validation",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // ZIP/postal code Validation (Byte 257)
                     sConfigState = (nPostalCodeValidation == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nPostalCodeValidation != 0) ? Used : NotUsed;
+                    sConfigUsage = (nPostalCodeValidation != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Postal Code Validation",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Use Sectors (Byte 40)
                     sConfigState = (nUseSectors == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nUseSectors != 0) ? Used : NotUsed;
+                    sConfigUsage = (nUseSectors != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Use Sectors",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Invoice copy (Byte 4)
                     sConfigState = (nInvoiceCopy == 1) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nInvoiceCopy != 0) ? Used : NotUsed;
+                    sConfigUsage = (nInvoiceCopy != 0) ? Used : NotUsed;
                     if (nInvoiceCopy == 1)
                     {
                         this.dgvConfig.Rows.Add(new object[] {
@@ -277,7 +277,7 @@ namespace FendeZo
                             "Invoice Copy",
                             sConfigState,
                             99,
-                            sConfigExcel
+                            sConfigUsage
                         });
                     }
                     else if (nInvoiceCopy != 2)
@@ -287,7 +287,7 @@ namespace FendeZo
                             "Invoice Copy",
                             string.Format("{0} Copies", nInvoiceCopy + 1),
                             99,
-                            sConfigExcel
+                            sConfigUsage
                         });
                     }
                     else
@@ -297,118 +297,118 @@ namespace FendeZo
                             "Invoice Copy",
                             string.Format("{0} Copies", nInvoiceCopy),
                             99,
-                            sConfigExcel
+                            sConfigUsage
                         });
                     }
 
                     // On-Screen Keyboard (Byte 01)
                     sConfigState = (nKeyboard == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nKeyboard != 0) ? Used : NotUsed;
+                    sConfigUsage = (nKeyboard != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "On-Screen Keyboard",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Payment mode selection (Byte 7)
                     sConfigState = (nAskPaymentMode != 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nAskPaymentMode == 0) ? Used : NotUsed;
+                    sConfigUsage = (nAskPaymentMode == 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Payment Mode Selection",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Ask For Discount Before Printing Invoice (Byte 15)
                     sConfigState = (nDiscountBeforeInvoicing == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nDiscountBeforeInvoicing != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDiscountBeforeInvoicing != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Ask For A Discount Before Printing Invoice",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Driver selection method (Byte 16)
-                    sConfigExcel = (nDriverCloseMethod != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDriverCloseMethod != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Driver Selection Method",
                         sDriverCloseMethod,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Order transfer (Byte 54)
                     sConfigState = (nOrderTransfer == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nOrderTransfer != 0) ? Used : NotUsed;
+                    sConfigUsage = (nOrderTransfer != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Order Transfer",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Max phone number (Byte 242)
                     sConfigState = (nTypeTelephone > 0) ? "Enabled" : "Disabled";
-                    sConfigExcel = (nTypeTelephone > 0) ? Used : NotUsed;
+                    sConfigUsage = (nTypeTelephone > 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         string.Format("Max Phone Number Length ({0})", nTypeTelephone),
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Print Orders At Kitchen (Byte 5)
                     sConfigState = (nPrintOrderKitchen == 1) ? "Disabled" : "Enabled";
-                    sConfigExcel = ((nPrintOrderKitchen == 0) || (nPrintOrderKitchen == 2)) ? Used : NotUsed;
+                    sConfigUsage = ((nPrintOrderKitchen == 0) || (nPrintOrderKitchen == 2)) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Print Orders At Kitchen",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
                     if (nPrintOrderKitchen == 2)
                     {
                         // Print Only If There Is No Invoice At Same Printer (Byte 5) = 2
                         sConfigState = (nPrintOrderKitchen != 2) ? "Disabled" : "Enabled"; ;
-                        sConfigExcel = (nPrintOrderKitchen == 2) ? Used : NotUsed;
+                        sConfigUsage = (nPrintOrderKitchen == 2) ? Used : NotUsed;
                         this.dgvConfig.Rows.Add(new object[] {
                             "Delivery",
                             "Print Only If There Is No Invoice At Same Printer",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
                     }
 
                     // Open Cash Drawer (Byte 14)
                     sConfigState = (nOpenCashDrawer != 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nOpenCashDrawer == 0) ? Used : NotUsed;
+                    sConfigUsage = (nOpenCashDrawer == 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Open The Cash Drawer",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Remarks length (Byte 240)
-                    sConfigExcel = (nRemarks != 0) ? Used : NotUsed;
+                    sConfigUsage = (nRemarks != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery",
                         "Open Fields Remarks",
                         nRemarks,
                         3,
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     this.dgvConfig.Rows.Add(new object[] {
@@ -416,78 +416,78 @@ namespace FendeZo
                         "Open Fields Remarks",
                         nRemarks,
                         3,
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Batch In Advance (Byte 33)
-                    sConfigExcel = (nDispatchBatchInAdvance != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchBatchInAdvance != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Batches In Advance",
                         nDispatchBatchInAdvance,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Order By Batch (Byte 34)
-                    sConfigExcel = (nDispatchOrderByBatch != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchOrderByBatch != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Number Of Orders Per Batch",
                         nDispatchOrderByBatch,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Refresh Rate (Byte 36)
-                    sConfigExcel = (nDispatchRefreshRate != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchRefreshRate != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Screen Refresh Delay",
                         string.Format("{0} sec(s).", nDispatchRefreshRate),
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Driver Priority With T&A (Byte 47)
                     sConfigState = (nDispatchDriverPriority == 0) ? "Disabled" : "Enabled";
-                    sConfigExcel = (nDispatchDriverPriority != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchDriverPriority != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Driver Priority with Time and Attendance",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Start Delay (Byte 61)
-                    sConfigExcel = (nDispatchStartDelay != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchStartDelay != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Start Delay",
                         nDispatchStartDelay,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Return Delay (Byte 62)
-                    sConfigExcel = (nDispatchReturnDelay != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchReturnDelay != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Return Delay",
                         nDispatchReturnDelay,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     // Dispatch Delivery Delay (Byte 63)
-                    sConfigExcel = (nDispatchDeliveryDelay != 0) ? Used : NotUsed;
+                    sConfigUsage = (nDispatchDeliveryDelay != 0) ? Used : NotUsed;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Delivery - Dispatch",
                         "Delivery Delay",
                         nDispatchDeliveryDelay,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     fs.Dispose();
@@ -580,92 +580,92 @@ namespace FendeZo
                     }
 
                     // Status (Byte 36)
-                    string sConfigExcel = (nEnable == 0) ? Used : NotUsed;
+                    string sConfigUsage = (nEnable == 0) ? Used : NotUsed;
                     string sConfigState = (nEnable == 1) ? "Disabled" : "Enabled"; ;
                     this.dgvConfig.Rows.Add(new object[] {
                         "Time Attendance",
                         "Status",
                         sConfigState,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     if (nEnable == 0)
                     {
                         // Payroll Code Report (Byte 33)
-                        sConfigExcel = (nPayrollCodeReport != 0) ? Used : NotUsed;
+                        sConfigUsage = (nPayrollCodeReport != 0) ? Used : NotUsed;
                         sConfigState = (nPayrollCodeReport == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Payroll Code Report",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Decimal Report (Byte 35)
-                        sConfigExcel = (nDecimalReport != 0) ? Used : NotUsed;
+                        sConfigUsage = (nDecimalReport != 0) ? Used : NotUsed;
                         sConfigState = (nDecimalReport == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Decimal Report",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Access on Punch (Byte 16)
-                        sConfigExcel = (nAccessPunchIn != 0) ? Used : NotUsed;
+                        sConfigUsage = (nAccessPunchIn != 0) ? Used : NotUsed;
                         sConfigState = (nAccessPunchIn == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Access on Punch",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Punch-out on Z Reading (Byte 17)
-                        sConfigExcel = (nOutReading != 0) ? Used : NotUsed;
+                        sConfigUsage = (nOutReading != 0) ? Used : NotUsed;
                         sConfigState = (nOutReading == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Punch-out on Z reading",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Print Inventory Special (Byte 18)
-                        sConfigExcel = (nPrintInventorySpecial != 0) ? Used : NotUsed;
+                        sConfigUsage = (nPrintInventorySpecial != 0) ? Used : NotUsed;
                         sConfigState = (nPrintInventorySpecial == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Print Inventory Special",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Use Password (Byte 26)
-                        sConfigExcel = (nUsePassword != 0) ? Used : NotUsed;
+                        sConfigUsage = (nUsePassword != 0) ? Used : NotUsed;
                         sConfigState = (nUsePassword == 0) ? "Disabled" : "Enabled";
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "Use Password",
                             sConfigState,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // End of Shift During EOD (Byte 58)
-                        sConfigExcel = (nEndOfShift != 0) ? Used : NotUsed;
+                        sConfigUsage = (nEndOfShift != 0) ? Used : NotUsed;
                         this.dgvConfig.Rows.Add(new object[] {
                             "Time Attendance",
                             "End of shift during EOD",
                             sEndOfShift,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
                         // Departements (file 158)
@@ -707,7 +707,7 @@ namespace FendeZo
             
             // init variable
             int nTotalRepas = 0;
-            string sConfigExcel;
+            string sConfigUsage;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, Structs.REPASHORODATEUR_STRUCT_FILE) > 0)
@@ -723,13 +723,13 @@ namespace FendeZo
                         nTotalRepas++;
                 }
 
-                sConfigExcel = (nTotalRepas > 0) ? Used : NotUsed;
+                sConfigUsage = (nTotalRepas > 0) ? Used : NotUsed;
                 this.dgvConfig.Rows.Add(new object[] {
                     "Time Attendance",
                     "Meal Plan",
                     nTotalRepas,
                     40,
-                    sConfigExcel
+                    sConfigUsage
                 });
 
                 fs.Dispose();
@@ -744,7 +744,7 @@ namespace FendeZo
             
             // init variable
             int nTotalPauses = 0;
-            string sConfigExcel;
+            string sConfigUsage;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, Structs.PAUSEHORODATEUR_STRUCT_FILE) > 0)
@@ -760,13 +760,13 @@ namespace FendeZo
                         nTotalPauses++;
                 }
 
-                sConfigExcel = (nTotalPauses > 0) ? Used : NotUsed;
+                sConfigUsage = (nTotalPauses > 0) ? Used : NotUsed;
                 this.dgvConfig.Rows.Add(new object[] {
                     "Time Attendance",
                     "Breaks",
                     nTotalPauses,
                     40,
-                    sConfigExcel
+                    sConfigUsage
                 });
 
                 fs.Dispose();
@@ -781,7 +781,7 @@ namespace FendeZo
             
             // init variable
             int nTotalCedule = 0;
-            string sConfigExcel;
+            string sConfigUsage;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, Structs.CEDULEHORODATEUR_STRUCT_FILE) > 0)
@@ -797,13 +797,13 @@ namespace FendeZo
                         nTotalCedule++;
                 }
 
-                sConfigExcel = (nTotalCedule > 0) ? Used : NotUsed;
+                sConfigUsage = (nTotalCedule > 0) ? Used : NotUsed;
                 this.dgvConfig.Rows.Add(new object[] {
                     "Time Attendance",
                     "Schedule Template",
                     nTotalCedule,
                     40,
-                    sConfigExcel
+                    sConfigUsage
                 });
 
                 fs.Dispose();
@@ -818,7 +818,7 @@ namespace FendeZo
             
             // init variable
             var nTotalShift = 0;
-            string sConfigExcel;
+            string sConfigUsage;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, Structs.SHIFTHORODATEUR_STRUCT_FILE) > 0)
@@ -834,13 +834,13 @@ namespace FendeZo
                         nTotalShift++;
                 }
 
-                sConfigExcel = (nTotalShift > 0) ? Used : NotUsed;
+                sConfigUsage = (nTotalShift > 0) ? Used : NotUsed;
                 this.dgvConfig.Rows.Add(new object[] {
                     "Time Attendance",
                     "Shifts",
                     nTotalShift,
                     10,
-                    sConfigExcel
+                    sConfigUsage
                 });
 
                 fs.Dispose();
@@ -855,7 +855,7 @@ namespace FendeZo
 
             // init variable
             var nTotalDepartement = 0;
-            string sConfigExcel;
+            string sConfigUsage;
             using (FileStream fs = new FileStream(file, FileMode.Open))
             {
                 while (fs.Read(buffer, 0, Structs.DEPARTEMENTHORODATEUR_STRUCT_SIZE) > 0)
@@ -871,13 +871,13 @@ namespace FendeZo
                         nTotalDepartement++;
                 }
 
-                sConfigExcel = (nTotalDepartement > 0) ? Used : NotUsed;
+                sConfigUsage = (nTotalDepartement > 0) ? Used : NotUsed;
                 this.dgvConfig.Rows.Add(new object[] {
                     "Time Attendance",
                     "Departments",
                     nTotalDepartement,
                     40,
-                    sConfigExcel
+                    sConfigUsage
                 });
 
                 fs.Dispose();
@@ -952,16 +952,16 @@ namespace FendeZo
                         }
                     }
 
-                    string sConfigExcel = (sProtocol != "Inactive") ? Used : NotUsed; 
+                    string sConfigUsage = (sProtocol != "Inactive") ? Used : NotUsed; 
                     this.dgvConfig.Rows.Add(new object[] {
                         "Hotel Interface",
                         "Protocol",
                         sProtocol,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
-                    sConfigExcel = (nTCPIP != 0) ? Used : NotUsed; 
+                    sConfigUsage = (nTCPIP != 0) ? Used : NotUsed; 
                     var sTCPIPOFF = (nTCPIP != 1) ? "Disabled" : "Enabled";
                     if (sTCPIPOFF == "Enabled")
                         this.dgvConfig.Rows.Add(new object[] {
@@ -969,7 +969,7 @@ namespace FendeZo
                             "TCP/IP",
                             sTCPIPOFF,
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
                     else
                         this.dgvConfig.Rows.Add(new object[] {
@@ -977,27 +977,27 @@ namespace FendeZo
                             "TCP/IP",
                             sTCPIPOFF + " - Using Serial Connection",
                             "",
-                            sConfigExcel
+                            sConfigUsage
                         });
 
-                    sConfigExcel = (nAskFolio != 0) ? Used : NotUsed; 
+                    sConfigUsage = (nAskFolio != 0) ? Used : NotUsed; 
                     var sAskFolioOFF = (nAskFolio != 1) ? "Disabled" : "Enabled";
                     this.dgvConfig.Rows.Add(new object[] {
                         "Hotel Interface",
                         "Ask Folio",
                         sAskFolioOFF,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
-                    sConfigExcel = (nAskCustomer != 0) ? Used : NotUsed; 
+                    sConfigUsage = (nAskCustomer != 0) ? Used : NotUsed; 
                     var sAskCustomerOFF = (nAskCustomer != 1) ? "Disabled" : "Enabled";
                     this.dgvConfig.Rows.Add(new object[] {
                         "Hotel Interface",
                         "Ask Customer Number",
                         sAskCustomerOFF,
                         "",
-                        sConfigExcel
+                        sConfigUsage
                     });
 
                     fs.Dispose();
