@@ -143,7 +143,7 @@ namespace FendeZo
             this.radioLanvalia.Size = new System.Drawing.Size(115, 21);
             this.radioLanvalia.TabIndex = 3;
             this.radioLanvalia.Text = "Lanvalia Folder";
-            this.radioLanvalia.CheckedChanged += new System.EventHandler(this.radioVeloce_CheckedChanged);
+            this.radioLanvalia.CheckedChanged += new System.EventHandler(this.radioLanvalia_CheckedChanged);
             // 
             // radioCloudBackup
             // 

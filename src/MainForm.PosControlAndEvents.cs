@@ -756,7 +756,7 @@ namespace FendeZo
 
         #endregion
 
-        private void radioVeloce_CheckedChanged(object sender, EventArgs e)
+        private void radioLanvalia_CheckedChanged(object sender, EventArgs e)
         {
             if (radioLanvalia.Checked)
             {
