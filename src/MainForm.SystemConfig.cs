@@ -237,106 +237,106 @@ namespace FendeZo
                 }
 
                 
-                string hyvnot = "";
-                hyvnot = nErrorPrinterMessageRedirection == 0 ? Used : NotUsed;
+                string used = "";
+                used = nErrorPrinterMessageRedirection == 0 ? Used : NotUsed;
                 val = nErrorPrinterMessageRedirection == 1 ? "Disabled" : "Enabled";
-                dgvConfig.Rows.Add("System Config - Configuration", "Error Message Printer Redirection if printer not ready", val, "", hyvnot);
+                dgvConfig.Rows.Add("System Config - Configuration", "Error Message Printer Redirection if printer not ready", val, "", used);
                 
                 val = nLargeModeOrder == 0 ? "Disabled" : "Enabled";
-                hyvnot = nLargeModeOrder != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Large Mode Order (All items)", val, "", hyvnot);
+                used = nLargeModeOrder != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Large Mode Order (All items)", val, "", used);
                 
                 val = nForcedCompilationOrder == 0 ? "Disabled" : "Enabled";
-                hyvnot = nForcedCompilationOrder != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Forced Compilation Order (All items)", val, "", hyvnot);
+                used = nForcedCompilationOrder != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Forced Compilation Order (All items)", val, "", used);
 
                 val = lCustomerNumberBesideItem == 0 ? "Disabled" : "Enabled";
-                hyvnot = lCustomerNumberBesideItem != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Customer Number Beside Each Item", val, "", hyvnot);
+                used = lCustomerNumberBesideItem != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Customer Number Beside Each Item", val, "", used);
                 
                 val = lPrintQuantityOne == 0 ? "Disabled" : "Enabled";
-                hyvnot = lPrintQuantityOne != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Print '1' if Quantity is 1", val, "", hyvnot);
+                used = lPrintQuantityOne != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Receipt", "Print '1' if Quantity is 1", val, "", used);
                 
                 val = nNbMenu != 0 ? "Disabled" : "Enabled";
-                hyvnot = nNbMenu != 10 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Configuration", "Number Of Menu(s)", nNbMenu, "", hyvnot);
+                used = nNbMenu != 10 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Number Of Menu(s)", nNbMenu, "", used);
                 
                 val = nEnterIsTab == 0 ? "Disabled" : "Enabled";
-                hyvnot = nEnterIsTab != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Configuration", "Enter = TAB in Backoffice Editor", val, "", hyvnot);
+                used = nEnterIsTab != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Enter = TAB in Backoffice Editor", val, "", used);
                 
                 val = nPriceLevels == 0 ? "Disabled" : "Enabled";
-                hyvnot = nPriceLevels != 1 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Configuration", "Number of Price Levels", nPriceLevels, "", hyvnot);
+                used = nPriceLevels != 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Configuration", "Number of Price Levels", nPriceLevels, "", used);
                 
                 val = divisionSortType == "Disabled" ? "Disabled" : "Enabled";
-                hyvnot = divisionSortType != "Disabled" ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoice Printing (General)", "Sort Items By Big Division On Check", val, "", hyvnot);
+                used = divisionSortType != "Disabled" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (General)", "Sort Items By Big Division On Check", val, "", used);
                 
                 val = lRemarksTable == 0 ? "Disabled" : "Enabled";
-                hyvnot = lRemarksTable != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Table Invoice", val, "", hyvnot);
+                used = lRemarksTable != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Table Invoice", val, "", used);
                 
                 val = lRemarksQuickService == 0 ? "Disabled" : "Enabled";
-                hyvnot = lRemarksQuickService != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Quick Service Invoice", val, "", hyvnot);
+                used = lRemarksQuickService != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Quick Service Invoice", val, "", used);
                 
                 val = lRemarksTakeOut == 0 ? "Disabled" : "Enabled";
-                hyvnot = lRemarksTakeOut != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on TakeOut/Queue Lane Invoice", val, "", hyvnot);
+                used = lRemarksTakeOut != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on TakeOut/Queue Lane Invoice", val, "", used);
                 
                 val = lRemarksDelivery == 0 ? "Disabled" : "Enabled";
-                hyvnot = lRemarksDelivery != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Delivery Invoice", val, "", hyvnot);
+                used = lRemarksDelivery != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoice Printing (Items)", "Remarks on Delivery Invoice", val, "", used);
 
                 val = nameQuickService;
-                hyvnot = nNameQuickService != 1 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Name on Quick Service", val, "", hyvnot);
+                used = nNameQuickService != 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Name on Quick Service", val, "", used);
                 
 
                 val = nameOnTable == "Disabled" ? "Disabled" : "Enabled";
-                hyvnot = nameOnTable != "Disabled" ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Name On table", nameOnTable, "", hyvnot);
+                used = nameOnTable != "Disabled" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Name On table", nameOnTable, "", used);
 
                 val = nQuickScan == 0 ? "Disabled" : "Enabled";
-                hyvnot = nQuickScan != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Quick Scan", val, "", hyvnot);
+                used = nQuickScan != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Scan", val, "", used);
 
                 val = nRequireID == 0 ? "Disabled" : "Enabled";
-                hyvnot = nRequireID != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Require ID to Log on Workstation", val, "", hyvnot);
+                used = nRequireID != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Require ID to Log on Workstation", val, "", used);
 
                 val = lQuickServiceBeforePayment == 0 ? "Disabled" : "Enabled";
-                hyvnot = lQuickServiceBeforePayment != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Ordered Before Payment", val, "", hyvnot);
+                used = lQuickServiceBeforePayment != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Ordered Before Payment", val, "", used);
 
                 val = lQuickServiceLiveKds == 0 ? "Disabled" : "Enabled";
-                hyvnot = lQuickServiceLiveKds != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Live at Kitchen Display System", val, "", hyvnot);
+                used = lQuickServiceLiveKds != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Operations", "Quick Service Live at Kitchen Display System", val, "", used);
 
                 val = nUseServices == 0 ? "Disabled" : "Enabled";
-                hyvnot = nUseServices == 1 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Services", "Use Services", val, "", hyvnot);
+                used = nUseServices == 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Use Services", val, "", used);
                 if (nUseServices == 1)
                 {
                     val = lDynamicServiceAssign == 0 ? "Disabled" : "Enabled";
-                    hyvnot = lDynamicServiceAssign != 0 ? Used : NotUsed;
-                    dgvConfig.Rows.Add("System Config - Services", "Dynamically Assign Service at Order Time", val, "", hyvnot);
+                    used = lDynamicServiceAssign != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Dynamically Assign Service at Order Time", val, "", used);
 
                     val = lServiceSeparator == 0 ? "Disabled" : "Enabled";
-                    hyvnot = lServiceSeparator != 0 ? Used : NotUsed;
-                    dgvConfig.Rows.Add("System Config - Services", "Service Separator on Order Screen", val, "", hyvnot);
+                    used = lServiceSeparator != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Service Separator on Order Screen", val, "", used);
 
                     val = lNoServiceByDefault == 0 ? "Disabled" : "Enabled";
-                    hyvnot = lNoServiceByDefault != 0 ? Used : NotUsed;
-                    dgvConfig.Rows.Add("System Config - Services", "No Service by Default", val, "", hyvnot);
+                    used = lNoServiceByDefault != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "No Service by Default", val, "", used);
 
                     val = lLinkedItemsSameService == 0 ? "Disabled" : "Enabled";
-                    hyvnot = lLinkedItemsSameService != 0 ? Used : NotUsed;
-                    dgvConfig.Rows.Add("System Config - Services", "Linked Items On The Same Service As Their Parent", val, "", hyvnot);
+                    used = lLinkedItemsSameService != 0 ? Used : NotUsed;
+                    dgvConfig.Rows.Add("System Config - Services", "Linked Items On The Same Service As Their Parent", val, "", used);
 
-                    hyvnot = (nByPassItemService == 1 || nByPassItemService == 3) ? Used : NotUsed;
+                    used = (nByPassItemService == 1 || nByPassItemService == 3) ? Used : NotUsed;
                     if (nByPassItemService == 1)
                         val = "Enabled";
                     if (nByPassItemService != 1 && nByPassItemService != 3)
@@ -344,71 +344,71 @@ namespace FendeZo
                     if (nByPassItemService == 3)
                         val = "Enabled - One Item At The Time";
                     
-                    dgvConfig.Rows.Add("System Config - Services", "Can Bypass Items's Programmed Service", val, "", hyvnot);
+                    dgvConfig.Rows.Add("System Config - Services", "Can Bypass Items's Programmed Service", val, "", used);
                 }
 
                 val = lOrderByService == 0 ? "Disabled" : "Enabled";
-                hyvnot = lOrderByService != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Services", "Order by Service", val, "", hyvnot);
+                used = lOrderByService != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Order by Service", val, "", used);
 
                 val = nReturnFirstClientServiceChange == 0 ? "Disabled" : "Enabled";
-                hyvnot = nReturnFirstClientServiceChange != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Services", "Return to First Customer After Service Change", val, "", hyvnot);
+                used = nReturnFirstClientServiceChange != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Services", "Return to First Customer After Service Change", val, "", used);
 
                 val = nCommonChasier == 0 ? "Disabled" : "Enabled";
-                hyvnot = nCommonChasier != 0 ? Used : NotUsed;
+                used = nCommonChasier != 0 ? Used : NotUsed;
                 if (nCommonChasier == 1 || nCommonChasier == 0)
-                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val, "", hyvnot);
+                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val, "", used);
                 if (nCommonChasier == 2)
-                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val + " + No Open Table Option", "", hyvnot);
+                    dgvConfig.Rows.Add("System Config - Readings", "Common Reading Mode", val + " + No Open Table Option", "", used);
 
                 val = nReadingsTotalByMode == 0 ? "Disabled" : "Enabled";
-                hyvnot = nReadingsTotalByMode != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Readings", "Total By Mode", val, "", hyvnot);
+                used = nReadingsTotalByMode != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Readings", "Total By Mode", val, "", used);
 
                 val = nChargedTipCash == 0 ? "Disabled" : "Enabled";
-                hyvnot = nChargedTipCash != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Tips", "Charged Tip in Cash", val, "", hyvnot);
+                used = nChargedTipCash != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Tips", "Charged Tip in Cash", val, "", used);
 
                 val = nCashDrawers == 0 ? "Disabled" : "Enabled";
-                hyvnot = nCashDrawers != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Cash Drawers", "Use Cash Drawer Management", val, "", hyvnot);
+                used = nCashDrawers != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Cash Drawers", "Use Cash Drawer Management", val, "", used);
 
                 val = nShowProgrammedItemPrice == 0 ? "Disabled" : "Enabled";
-                hyvnot = nShowProgrammedItemPrice != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Screen", "Always Show Programmed Item Price", val, "", hyvnot);
+                used = nShowProgrammedItemPrice != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Always Show Programmed Item Price", val, "", used);
 
                 val = onScreenCompilation;
-                hyvnot = nOnScreenCompilation != 1 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Screen", "On Screen Compilation", val, "", hyvnot);
+                used = nOnScreenCompilation != 1 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "On Screen Compilation", val, "", used);
 
                 val = nShowRemarksPopupsPrice != 0 ? "Disabled" : "Enabled";
-                hyvnot = nShowRemarksPopupsPrice == 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Screen", "Show Remark and Popup Price", val, "", hyvnot);
+                used = nShowRemarksPopupsPrice == 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Show Remark and Popup Price", val, "", used);
 
                 val = nPopupAutoCompleteOnMax == 0 ? "Disabled" : "Enabled";
-                hyvnot = nPopupAutoCompleteOnMax != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Ordering Screen", "Auto Popup Completion on Max. Number of Selection", val, "", hyvnot);
+                used = nPopupAutoCompleteOnMax != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Ordering Screen", "Auto Popup Completion on Max. Number of Selection", val, "", used);
 
                 val = nPaymentTransferWithTip == 0 ? "Disabled" : "Enabled";
-                hyvnot = nPaymentTransferWithTip != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Payments", "Payment Transfer With Tip", val, "", hyvnot);
+                used = nPaymentTransferWithTip != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Payments", "Payment Transfer With Tip", val, "", used);
 
                 val = nPaymentRightAfterInvoice != 0 ? "Disabled" : "Enabled";
-                hyvnot = nPaymentRightAfterInvoice == 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Payments", "Payment Right After Invoice Printout", val, "", hyvnot);
+                used = nPaymentRightAfterInvoice == 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Payments", "Payment Right After Invoice Printout", val, "", used);
 
                 val = checkOpeningTime == "" ? "Disabled" : "Enabled";
-                hyvnot = checkOpeningTime != "" ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoicing", "Check Time According to", checkOpeningTime, "", hyvnot);
+                used = checkOpeningTime != "" ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoicing", "Check Time According to", checkOpeningTime, "", used);
 
                 val = lSelectClientAccount == 0 ? "Disabled" : "Enabled";
-                hyvnot = lSelectClientAccount != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Invoicing", "Select Client Account Before Printing Invoice", val, "", hyvnot);
+                used = lSelectClientAccount != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Invoicing", "Select Client Account Before Printing Invoice", val, "", used);
 
                 val = nModernPort == 0 ? "Disabled" : "Enabled";
-                hyvnot = nModernPort != 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("System Config - Misc", "Modern Port", val, "", hyvnot);
+                used = nModernPort != 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("System Config - Misc", "Modern Port", val, "", used);
                 fr.Dispose();
             }
         }
@@ -433,8 +433,8 @@ namespace FendeZo
 
                 }
                 
-                string hyvnot = nCounter > 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Pool", nCounter, 10, hyvnot);
+                string used = nCounter > 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Pool", nCounter, 10, used);
                 fr.Dispose();
             }
         }
@@ -457,8 +457,8 @@ namespace FendeZo
 
                 }
                 
-                string hyvnot = nCounter > 0 ? Used : NotUsed;
-                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Scoring Systems", nCounter, 40, hyvnot);
+                string used = nCounter > 0 ? Used : NotUsed;
+                dgvConfig.Rows.Add("Point Of Sales Control", "Tip Scoring Systems", nCounter, 40, used);
                 fr.Dispose();
             }
         }
