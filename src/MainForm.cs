@@ -731,22 +731,22 @@ namespace FendeZo
                     if (Mode != 0)
                     {
                         dgvConfig.Rows.Add("Inventory", "Inventory Cost Calculation", Cost, "", state);
-                        string abc = (Service != 0) ? "Enabled" : "Disabled";
+                        string settingStatus = (Service != 0) ? "Enabled" : "Disabled";
                         state = (Service != 0) ? Used : NotUsed;
-                        dgvConfig.Rows.Add("Inventory", "Service Fee", abc, "", state);
+                        dgvConfig.Rows.Add("Inventory", "Service Fee", settingStatus, "", state);
 
-                        abc = (Legume != 0) ? "Enabled" : "Disabled";
+                        settingStatus = (Legume != 0) ? "Enabled" : "Disabled";
                         state = (Legume != 0) ? Used : NotUsed;
-                        dgvConfig.Rows.Add("Inventory", "Vegetables Fee", abc, "", state);
+                        dgvConfig.Rows.Add("Inventory", "Vegetables Fee", settingStatus, "", state);
                         state = (UnitRequired != "") ? Used : NotUsed;
                         dgvConfig.Rows.Add("Inventory", "Requisition Printing Unit", UnitRequired, "", state);
 
-                        abc = (MultipleLocation != 0) ? "Enabled" : "Disabled";
+                        settingStatus = (MultipleLocation != 0) ? "Enabled" : "Disabled";
                         state = (MultipleLocation != 0) ? Used : NotUsed;
-                        dgvConfig.Rows.Add("Inventory", "Multi Location", abc, "", state);
-                        abc = (LocationAverageCost != 0) ? "Enabled" : "Disabled";
+                        dgvConfig.Rows.Add("Inventory", "Multi Location", settingStatus, "", state);
+                        settingStatus = (LocationAverageCost != 0) ? "Enabled" : "Disabled";
                         state = (LocationAverageCost != 0) ? Used : NotUsed;
-                        dgvConfig.Rows.Add("Inventory", "Location Average Cost Calculation", abc, "", state);
+                        dgvConfig.Rows.Add("Inventory", "Location Average Cost Calculation", settingStatus, "", state);
                     }
 
                     fRead.Dispose();
