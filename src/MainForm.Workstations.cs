@@ -35,8 +35,8 @@ namespace FendeZo
             int g_couponPrinter;
             int workstationType;
             string strWorkstationType = "";
-            string strPrinterConnection = "";
-            string strCustomerPrinterConnection = "";
+            string strCouponPrinterConnection = "";
+            string strOrderPrinterConnection = "";
             int g_mandatoryTip;
             int g_delivery;
             int g_mouse;
@@ -152,14 +152,14 @@ namespace FendeZo
                         {
                             case 0:
                                 {
-                                    strPrinterConnection = "Server";
+                                    strCouponPrinterConnection = "Server";
                                     break;
                                 }
                             case 1:
                             case 2:
 
                                 {
-                                    strPrinterConnection = "COM (Bios)";
+                                    strCouponPrinterConnection = "COM (Bios)";
                                     break;
                                 }
                             case 3:
@@ -168,7 +168,7 @@ namespace FendeZo
                             case 6:
 
                                 {
-                                    strPrinterConnection = "LPT (File)";
+                                    strCouponPrinterConnection = "LPT (File)";
                                     break;
                                 }
                             case 7:
@@ -177,13 +177,13 @@ namespace FendeZo
                             case 10:
 
                                 {
-                                    strPrinterConnection = "LPT (Port)";
+                                    strCouponPrinterConnection = "LPT (Port)";
                                     break;
                                 }
                             case 11:
 
                                 {
-                                    strPrinterConnection = "Other Workstation";
+                                    strCouponPrinterConnection = "Other Workstation";
                                     break;
                                 }
                             case 12:
@@ -204,34 +204,34 @@ namespace FendeZo
                             case 27:
 
                                 {
-                                    strPrinterConnection = "COM (Port)";
+                                    strCouponPrinterConnection = "COM (Port)";
                                     break;
                                 }
                             case 28:
 
                                 {
-                                    strPrinterConnection = "Vel1 (Windows)";
+                                    strCouponPrinterConnection = "Vel1 (Windows)";
                                     break;
                                 }
                             case 29:
 
                                 {
-                                    strPrinterConnection = "Vel2 (Windows)";
+                                    strCouponPrinterConnection = "Vel2 (Windows)";
                                     break;
                                 }
                             case 30:
                                 {
-                                    strPrinterConnection = "MEV(SRM) TCP/IP";
+                                    strCouponPrinterConnection = "MEV(SRM) TCP/IP";
                                     break;
                                 }
                             case 31:
                                 {
-                                    strPrinterConnection = "TCP/IP";
+                                    strCouponPrinterConnection = "TCP/IP";
                                     break;
                                 }
                             case 32:
                                 {
-                                    strPrinterConnection = "Modern App";
+                                    strCouponPrinterConnection = "Modern App";
                                     break;
                                 }
                         }
@@ -240,7 +240,7 @@ namespace FendeZo
                         {
                             String.Format("Workstation #{0}", i + 1),
                             "Coupon Printer Connection",
-                            strPrinterConnection,
+                            strCouponPrinterConnection,
                             String.Empty,
                             Used
                         });
@@ -260,14 +260,14 @@ namespace FendeZo
                         {
                             case 0:
                                 {
-                                    strCustomerPrinterConnection = "Server";
+                                    strOrderPrinterConnection = "Server";
                                     break;
                                 }
                             case 1:
                             case 2:
 
                                 {
-                                    strCustomerPrinterConnection = "COM (Bios)";
+                                    strOrderPrinterConnection = "COM (Bios)";
                                     break;
                                 }
                             case 3:
@@ -276,7 +276,7 @@ namespace FendeZo
                             case 6:
 
                                 {
-                                    strCustomerPrinterConnection = "LPT (File)";
+                                    strOrderPrinterConnection = "LPT (File)";
                                     break;
                                 }
                             case 7:
@@ -285,13 +285,13 @@ namespace FendeZo
                             case 10:
 
                                 {
-                                    strCustomerPrinterConnection = "LPT (Port)";
+                                    strOrderPrinterConnection = "LPT (Port)";
                                     break;
                                 }
                             case 11:
 
                                 {
-                                    strCustomerPrinterConnection = "Other Workstation";
+                                    strOrderPrinterConnection = "Other Workstation";
                                     break;
                                 }
                             case 12:
@@ -312,34 +312,34 @@ namespace FendeZo
                             case 27:
 
                                 {
-                                    strCustomerPrinterConnection = "COM (Port)";
+                                    strOrderPrinterConnection = "COM (Port)";
                                     break;
                                 }
                             case 28:
 
                                 {
-                                    strCustomerPrinterConnection = "Vel1 (Windows)";
+                                    strOrderPrinterConnection = "Vel1 (Windows)";
                                     break;
                                 }
                             case 29:
 
                                 {
-                                    strCustomerPrinterConnection = "Vel2 (Windows)";
+                                    strOrderPrinterConnection = "Vel2 (Windows)";
                                     break;
                                 }
                             case 30:
                                 {
-                                    strCustomerPrinterConnection = "MEV(SRM) TCP/IP";
+                                    strOrderPrinterConnection = "MEV(SRM) TCP/IP";
                                     break;
                                 }
                             case 31:
                                 {
-                                    strCustomerPrinterConnection = "TCP/IP";
+                                    strOrderPrinterConnection = "TCP/IP";
                                     break;
                                 }
                             case 32:
                                 {
-                                    strCustomerPrinterConnection = "Modern App";
+                                    strOrderPrinterConnection = "Modern App";
                                     break;
                                 }
                         }//switch(tbCaisses.OrderPrinter)
@@ -348,7 +348,7 @@ namespace FendeZo
                         {
                             String.Format("Workstation #{0}", i + 1),
                             "Order Printer Connection",
-                            strCustomerPrinterConnection,
+                            strOrderPrinterConnection,
                             String.Empty,
                             Used
                         });
